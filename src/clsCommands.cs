@@ -7,6 +7,7 @@ namespace Destiny
 	{
 		private clsConnection Connection;
 		private clsWinamp Winamp = new clsWinamp();
+		public string Trigger_Character = "";
 
         public clsCommands(clsConnection connection)
         {
@@ -209,7 +210,7 @@ namespace Destiny
                 return false;
             }
             Connection.SendText(Username, TextMask(sResponses.Default.TimeDate, new string[] { DateTime.Now.ToLongTimeString(), DateTime.Now.ToShortDateString() }), RespondVisible, inputtype);
-			return false;
+			return true;
         }
 
         //mp3 command
@@ -1402,7 +1403,7 @@ namespace Destiny
             Packet.InsertNTString(Message.Substring(Params[0].Length + Trigger.Length));
             Packet.SendPacketSOV(0x30);
 
-            Connection.frmmain.AddChat(frmMain.AddChatType.Sovereign, "(SOV)", frmMain.AddChatColor.SOVTag, " «" + Connection.BotVariables.SOVUsername + "»", frmMain.AddChatColor.SelfTalk, " " + Message.Substring(Params[0].Length + Trigger.Length), frmMain.AddChatColor.SOVUserTalk);
+            Connection.frmmain.AddChat(frmMain.AddChatType.SOVInfo, "(SOV)", frmMain.AddChatColor.SOVTag, " «" + Connection.BotVariables.SOVUsername + "»", frmMain.AddChatColor.SelfTalk, " " + Message.Substring(Params[0].Length + Trigger.Length), frmMain.AddChatColor.SOVUserTalk);
 			return true;
         }
 
@@ -1962,6 +1963,46 @@ namespace Destiny
             return true;
         }
 		
+        public bool Commands_Command(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
+        {
+            return false;
+        }
+
+        public bool Status(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
+        {
+            return false;
+        }
+
+        public bool Sweep(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
+        {
+            return false;
+        }
+
+        public bool TakeoverProtection(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
+        {
+            return false;
+        }
+
+        public bool ParanoidBan(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
+        {
+            return false;
+        }
+
+        public bool AutoUnban(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
+        {
+            return false;
+        }
+
+        public bool Botlock(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
+        {
+            return false;
+        }
+
+        public bool Login(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
+        {
+            return false;
+        }
+
 		/// <summary>
 		/// Replaces the placeholders $0, $1, $2 and so on with Params[0], Params[1], Params[2] in
 		/// that order. It stops at the first index whose placeholder is absent from the text. For

@@ -38,11 +38,11 @@ namespace Destiny
         }
         public void BNLSConnecting()
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNLS) Connecting...", frmMain.AddChatColor.Info);
+            Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNLS) Connecting...", frmMain.AddChatColor.Info);
         }
         public void BNLSConnected()
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNLS) Connected.", frmMain.AddChatColor.OK);
+            Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNLS) Connected.", frmMain.AddChatColor.OK);
 
             if (Connection.frmmain.Settings.TrayPopups == true)
             {
@@ -51,7 +51,7 @@ namespace Destiny
         }
         public void BNETConnecting()
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNET) Connecting...", frmMain.AddChatColor.Info);
+            Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNET) Connecting...", frmMain.AddChatColor.Info);
             if (Connection.frmmain.Settings.TrayPopups == true)
             {
                 Connection.frmmain.TrayIcon.ShowBalloonTip(5, "Forsaken Ops", "Connecting to Battle.net", ToolTipIcon.None);
@@ -59,7 +59,7 @@ namespace Destiny
         }
         public void BNETConnected()
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNET) Connected.", frmMain.AddChatColor.OK);
+            Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNET) Connected.", frmMain.AddChatColor.OK);
 
             if (Connection.frmmain.Settings.TrayPopups == true)
             {
@@ -71,50 +71,50 @@ namespace Destiny
             switch (Result)
             {
                 case KeyCheck.CheckRevisionFailure:
-                    Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNET) [Key Check] CDKey check failed.", frmMain.AddChatColor.Error);
+                    Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNET) [Key Check] CDKey check failed.", frmMain.AddChatColor.Error);
                     // Every failed key check closes the connection. KeyAccepted is the only result
                     // that leaves it open.
                     Connection.Close(true, 0, true);
                     break;
                 case KeyCheck.KeyAccepted:
-                    Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNET) [Key Check] CDKey accepted.", frmMain.AddChatColor.OK);
+                    Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNET) [Key Check] CDKey accepted.", frmMain.AddChatColor.OK);
                     break;
                 case KeyCheck.KeyBad:
-                    Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNET) [Key Check] CDKey is bad.", frmMain.AddChatColor.Error);
+                    Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNET) [Key Check] CDKey is bad.", frmMain.AddChatColor.Error);
                     Connection.Close(true, 0, true);
                     break;
                 case KeyCheck.KeyBanned:
-                    Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNET) [Key Check] CDKey is banned.", frmMain.AddChatColor.Error);
+                    Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNET) [Key Check] CDKey is banned.", frmMain.AddChatColor.Error);
                     Connection.Close(true, 0, true);
                     break;
                 case KeyCheck.KeyInUse:
-                    Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNET) [Key Check] CDKey is in use by '" + Info + "'.", frmMain.AddChatColor.Error);
+                    Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNET) [Key Check] CDKey is in use by '" + Info + "'.", frmMain.AddChatColor.Error);
                     Connection.Close(true, 0, true);
                     break;
                 case KeyCheck.VersionCheckFailed:
-                    Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNET) [Key Check] CDKey version check failed.", frmMain.AddChatColor.Error);
+                    Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNET) [Key Check] CDKey version check failed.", frmMain.AddChatColor.Error);
                     Connection.Close(true, 0, true);
                     break;
                 case KeyCheck.WrongProduct:
-                    Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNET) [Key Check] CDKey is for another product.", frmMain.AddChatColor.Error);
+                    Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNET) [Key Check] CDKey is for another product.", frmMain.AddChatColor.Error);
                     Connection.Close(true, 0, true);
                     break;
             }
         }
         public void LogonFailure()
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNET) [Logon] Logon failed due to an invalid username or password.", frmMain.AddChatColor.Error);
+            Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNET) [Logon] Logon failed due to an invalid username or password.", frmMain.AddChatColor.Error);
             Connection.Close(true, 0, true);
         }
         public void LoggedOnAs(string Username)
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNET) [Logon] Logged on as '" + Username + "'.", frmMain.AddChatColor.OK);
+            Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNET) [Logon] Logged on as '" + Username + "'.", frmMain.AddChatColor.OK);
 
             //Queueing is cranked up right after logon
             Connection.QueueSentLines = 2;
             Connection.QueueSentSize = 2 * Connection.QueueMaxLineSize;
             Connection.AdaptiveQueueMultiplier = 4;
-            Connection.frmmain.AddChat(frmMain.AddChatType.Whisper, "Queue delays have been inflated. Normal queueing will resume within 30 seconds.", frmMain.AddChatColor.Info);
+            Connection.frmmain.AddChat(frmMain.AddChatType.Info, "Queue delays have been inflated. Normal queueing will resume within 30 seconds.", frmMain.AddChatColor.Info);
 
             // Username holds the suffixed form used for lookups, and DisplayUsername holds the
             // name as the server sent it. Later comparisons depend on using the right one.
@@ -281,7 +281,7 @@ namespace Destiny
             }
 
             //Add to chat
-            Connection.frmmain.AddChat(frmMain.AddChatType.InChannel, Username + " [", frmMain.AddChatColor.UserInChannel, Ping.ToString(), frmMain.AddChatColor.UserJoinsInfo, "] is in the channel using '", frmMain.AddChatColor.UserInChannel, Connection.Functions.GetClientName(Product), frmMain.AddChatColor.UserJoinsInfo, "'.", frmMain.AddChatColor.UserInChannel);
+            Connection.frmmain.AddChat(frmMain.AddChatType.UserInChannel, Username + " [", frmMain.AddChatColor.UserInChannel, Ping.ToString(), frmMain.AddChatColor.UserJoinsInfo, "] is in the channel using '", frmMain.AddChatColor.UserInChannel, Connection.Functions.GetClientName(Product), frmMain.AddChatColor.UserJoinsInfo, "'.", frmMain.AddChatColor.UserInChannel);
         }
         public void UserJoins(string Username, string Message, long Flags, string Product, long Ping)
         {
@@ -488,7 +488,7 @@ namespace Destiny
             }
 
             //Add to chat
-            Connection.frmmain.AddChat(frmMain.AddChatType.Joins, Username + " [", frmMain.AddChatColor.UserJoins, Ping.ToString(), frmMain.AddChatColor.UserJoinsInfo, "] has joined the channel using '", frmMain.AddChatColor.UserJoins, Connection.Functions.GetClientName(Product), frmMain.AddChatColor.UserJoinsInfo, "'.", frmMain.AddChatColor.UserJoins);
+            Connection.frmmain.AddChat(frmMain.AddChatType.UserJoins, Username + " [", frmMain.AddChatColor.UserJoins, Ping.ToString(), frmMain.AddChatColor.UserJoinsInfo, "] has joined the channel using '", frmMain.AddChatColor.UserJoins, Connection.Functions.GetClientName(Product), frmMain.AddChatColor.UserJoinsInfo, "'.", frmMain.AddChatColor.UserJoins);
 
             //Track user
             Connection.frmmain.UserTracker.Update(Username,Connection.frmmain.UserTracker.IsSafe(Username),Product,Ping,DateTime.Now.ToLongTimeString(),DateTime.Now.ToShortDateString());
@@ -660,7 +660,7 @@ namespace Destiny
             }
 
             //Add to chat
-            Connection.frmmain.AddChat(frmMain.AddChatType.Leaves, Username + " has left the channel.", frmMain.AddChatColor.UserLeaves);
+            Connection.frmmain.AddChat(frmMain.AddChatType.UserLeaves, Username + " has left the channel.", frmMain.AddChatColor.UserLeaves);
             SkipChat:
 
             //Action flood tracking
@@ -852,27 +852,27 @@ namespace Destiny
             // colour of the first one that matches.
             if ((Flags & 0x1) == 0x1)
             {
-                Connection.frmmain.AddChat(frmMain.AddChatType.Default, "«" + Username + "» " + Message, frmMain.AddChatColor.Bliz_Admin);
+                Connection.frmmain.AddChat(frmMain.AddChatType.UserTalk, "«" + Username + "» " + Message, frmMain.AddChatColor.Bliz_Admin);
             }
             else if ((Flags & 0x8) == 0x8)
             {
-                Connection.frmmain.AddChat(frmMain.AddChatType.Default, "«" + Username + "» " + Message, frmMain.AddChatColor.Bliz_Admin);
+                Connection.frmmain.AddChat(frmMain.AddChatType.UserTalk, "«" + Username + "» " + Message, frmMain.AddChatColor.Bliz_Admin);
             }
             else if ((Flags & 0x40) == 0x40)
             {
-                Connection.frmmain.AddChat(frmMain.AddChatType.Default, "«" + Username + "» " + Message, frmMain.AddChatColor.Guest);
+                Connection.frmmain.AddChat(frmMain.AddChatType.UserTalk, "«" + Username + "» " + Message, frmMain.AddChatColor.Guest);
             }
             else if ((Flags & 0x4) == 0x4)
             {
-                Connection.frmmain.AddChat(frmMain.AddChatType.Default, "«" + Username + "» " + Message, frmMain.AddChatColor.Speaker);
+                Connection.frmmain.AddChat(frmMain.AddChatType.UserTalk, "«" + Username + "» " + Message, frmMain.AddChatColor.Speaker);
             }
             else if ((Flags & 0x2) == 0x2)
             {
-                Connection.frmmain.AddChat(frmMain.AddChatType.Default, "«" + Username + "» " + Message, frmMain.AddChatColor.OperatorTalk);
+                Connection.frmmain.AddChat(frmMain.AddChatType.UserTalk, "«" + Username + "» " + Message, frmMain.AddChatColor.OperatorTalk);
             }
             else
             {
-                Connection.frmmain.AddChat(frmMain.AddChatType.Default, "«" + Username + "»", frmMain.AddChatColor.UserBracket, " " + Message, frmMain.AddChatColor.UserTalk);
+                Connection.frmmain.AddChat(frmMain.AddChatType.UserTalk, "«" + Username + "»", frmMain.AddChatColor.UserBracket, " " + Message, frmMain.AddChatColor.UserTalk);
             }
             SkipChat:
 
@@ -894,7 +894,7 @@ namespace Destiny
         }
         public void Broadcast(string Message)
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.Local, "(BNET) [Broadcast] " + Message, frmMain.AddChatColor.Broadcast);
+            Connection.frmmain.AddChat(frmMain.AddChatType.Info, "(BNET) [Broadcast] " + Message, frmMain.AddChatColor.Broadcast);
         }
         public void JoinedChannel(long Flags, long Ping, string Message)
         {
@@ -1082,27 +1082,27 @@ namespace Destiny
 
             if ((Flags & 0x1) == 0x1)
             {
-                Connection.frmmain.AddChat(frmMain.AddChatType.Default, "«", frmMain.AddChatColor.UserEmote, Username, frmMain.AddChatColor.Bliz_Admin, " " + Message, frmMain.AddChatColor.UserEmote, "»", frmMain.AddChatColor.Bliz_Admin);
+                Connection.frmmain.AddChat(frmMain.AddChatType.UserEmote, "«", frmMain.AddChatColor.UserEmote, Username, frmMain.AddChatColor.Bliz_Admin, " " + Message, frmMain.AddChatColor.UserEmote, "»", frmMain.AddChatColor.Bliz_Admin);
             }
             else if ((Flags & 0x8) == 0x8)
             {
-                Connection.frmmain.AddChat(frmMain.AddChatType.Default, "«", frmMain.AddChatColor.UserEmote, Username, frmMain.AddChatColor.Bliz_Admin, " " + Message, frmMain.AddChatColor.UserEmote, "»", frmMain.AddChatColor.Bliz_Admin);
+                Connection.frmmain.AddChat(frmMain.AddChatType.UserEmote, "«", frmMain.AddChatColor.UserEmote, Username, frmMain.AddChatColor.Bliz_Admin, " " + Message, frmMain.AddChatColor.UserEmote, "»", frmMain.AddChatColor.Bliz_Admin);
             }
             else if ((Flags & 0x40) == 0x40)
             {
-                Connection.frmmain.AddChat(frmMain.AddChatType.Default, "«", frmMain.AddChatColor.UserEmote, Username, frmMain.AddChatColor.Guest, " " + Message, frmMain.AddChatColor.UserEmote, "»", frmMain.AddChatColor.Guest);
+                Connection.frmmain.AddChat(frmMain.AddChatType.UserEmote, "«", frmMain.AddChatColor.UserEmote, Username, frmMain.AddChatColor.Guest, " " + Message, frmMain.AddChatColor.UserEmote, "»", frmMain.AddChatColor.Guest);
             }
             else if ((Flags & 0x4) == 0x4)
             {
-                Connection.frmmain.AddChat(frmMain.AddChatType.Default, "«", frmMain.AddChatColor.UserEmote, Username, frmMain.AddChatColor.Speaker, " " + Message, frmMain.AddChatColor.UserEmote, "»", frmMain.AddChatColor.Speaker);
+                Connection.frmmain.AddChat(frmMain.AddChatType.UserEmote, "«", frmMain.AddChatColor.UserEmote, Username, frmMain.AddChatColor.Speaker, " " + Message, frmMain.AddChatColor.UserEmote, "»", frmMain.AddChatColor.Speaker);
             }
             else if ((Flags & 0x2) == 0x2)
             {
-                Connection.frmmain.AddChat(frmMain.AddChatType.Default, "«", frmMain.AddChatColor.UserEmote, Username, frmMain.AddChatColor.OperatorTalk, " " + Message, frmMain.AddChatColor.UserEmote, "»", frmMain.AddChatColor.OperatorTalk);
+                Connection.frmmain.AddChat(frmMain.AddChatType.UserEmote, "«", frmMain.AddChatColor.UserEmote, Username, frmMain.AddChatColor.OperatorTalk, " " + Message, frmMain.AddChatColor.UserEmote, "»", frmMain.AddChatColor.OperatorTalk);
             }
             else
             {
-                Connection.frmmain.AddChat(frmMain.AddChatType.Default, "«" + Username, frmMain.AddChatColor.UserBracket, " " + Message, frmMain.AddChatColor.UserEmote, "»", frmMain.AddChatColor.UserBracket);
+                Connection.frmmain.AddChat(frmMain.AddChatType.UserEmote, "«" + Username, frmMain.AddChatColor.UserBracket, " " + Message, frmMain.AddChatColor.UserEmote, "»", frmMain.AddChatColor.UserBracket);
             }
             SkipChat:
 

@@ -2396,21 +2396,39 @@ namespace Destiny
 							Trigger_Boolean = Connection.Commands.UserInfo(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
 							break;
 						case "mp3":
+							Trigger_Boolean = Connection.Commands.MP3(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							break;
 						case "play":
+							Trigger_Boolean = Connection.Commands.Play(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							break;
 						case "stop":
+							Trigger_Boolean = Connection.Commands.Stop(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							break;
 						case "pause":
+							Trigger_Boolean = Connection.Commands.Pause(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							break;
 						case "previous":
 						case "prev":
+							Trigger_Boolean = Connection.Commands.Previous(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							break;
 						case "next":
+							Trigger_Boolean = Connection.Commands.Next(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							break;
 						case "loadwinamp":
+							Trigger_Boolean = Connection.Commands.LoadWinamp(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							break;
 						case "unloadwinamp":
+							Trigger_Boolean = Connection.Commands.UnloadWinamp(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							break;
 						case "hidetrayicon":
 						case "hidetray":
 						case "hide":
+							Trigger_Boolean = Connection.Commands.HideTrayIcon(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							break;
 						case "showtrayicon":
 						case "showtray":
 						case "show":
-							Trigger_Boolean = Connection.Commands.MP3(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							Trigger_Boolean = Connection.Commands.ShowTrayIcon(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
 							break;
 						case "rejoin":
 							Trigger_Boolean = Connection.Commands.Rejoin(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
@@ -2449,18 +2467,18 @@ namespace Destiny
 						case "actionflood":
 						case "afb":
 						case "ab":
-							Trigger_Boolean = Connection.Commands.ActionFlood(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							Trigger_Boolean = Connection.Commands.ActionFloodBan(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
 							break;
 						case "safetags":
 						case "safelist":
-							Trigger_Boolean = Connection.Commands.SafelistList(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							Trigger_Boolean = Connection.Commands.Safetags(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
 							break;
 						case "safeadd":
-							Trigger_Boolean = Connection.Commands.SafelistAdd(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							Trigger_Boolean = Connection.Commands.SafeAdd(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
 							break;
 						case "safedel":
 						case "safedelete":
-							Trigger_Boolean = Connection.Commands.SafelistDelete(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							Trigger_Boolean = Connection.Commands.SafeDelete(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
 							break;
 						case "tagbans":
 							Trigger_Boolean = Connection.Commands.Tagbans(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
@@ -2479,7 +2497,7 @@ namespace Destiny
 						case "abadd":
 						case "autobans":
 						case "autoban":
-							Trigger_Boolean = Connection.Commands.Autobans(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							Trigger_Boolean = Connection.Commands.Autoban(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
 							break;
 						case "autobandelete":
 						case "autobandel":

@@ -97,23 +97,23 @@ namespace Destiny
 
         public void WhisperFrom(string Username, long Flags, long Ping, string Message)
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.SOV, new object[4] { "(SOV)", frmMain.AddChatColor.SOVTag, " «From " + Username + "» " + Message, frmMain.AddChatColor.WhisperFrom });
+            Connection.frmmain.AddChat(frmMain.AddChatType.SOVInfo, new object[4] { "(SOV)", frmMain.AddChatColor.SOVTag, " «From " + Username + "» " + Message, frmMain.AddChatColor.WhisperFrom });
         }
 
         public void WhisperTo(string Username, long Flags, long Ping, string Message)
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.SOV, new object[4] { "(SOV)", frmMain.AddChatColor.SOVTag, " «To " + Username + "» " + Message, frmMain.AddChatColor.WhisperTo });
+            Connection.frmmain.AddChat(frmMain.AddChatType.SOVInfo, new object[4] { "(SOV)", frmMain.AddChatColor.SOVTag, " «To " + Username + "» " + Message, frmMain.AddChatColor.WhisperTo });
         }
 
         public void UserTalk(string Username, long Flags, long Ping, string Message)
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.SOV, new object[6] { "(SOV)", frmMain.AddChatColor.SOVTag, " «" + Username + "»", frmMain.AddChatColor.SOVUserBracket, " " + Message, frmMain.AddChatColor.SOVUserTalk });
+            Connection.frmmain.AddChat(frmMain.AddChatType.SOVInfo, new object[6] { "(SOV)", frmMain.AddChatColor.SOVTag, " «" + Username + "»", frmMain.AddChatColor.SOVUserBracket, " " + Message, frmMain.AddChatColor.SOVUserTalk });
         }
 
         public void UserEmote(string Username, long Flags, long Ping, string Message)
         {
             // The closing bracket comes after the message, so an emote reads as «name message».
-            Connection.frmmain.AddChat(frmMain.AddChatType.SOV, new object[6] { "(SOV)", frmMain.AddChatColor.SOVTag, " «" + Username, frmMain.AddChatColor.SOVUserBracket, " " + Message + "»", frmMain.AddChatColor.SOVUserEmote });
+            Connection.frmmain.AddChat(frmMain.AddChatType.SOVInfo, new object[6] { "(SOV)", frmMain.AddChatColor.SOVTag, " «" + Username, frmMain.AddChatColor.SOVUserBracket, " " + Message + "»", frmMain.AddChatColor.SOVUserEmote });
         }
 
         /// <summary>
@@ -125,12 +125,12 @@ namespace Destiny
             Connection.BotVariables.SOVChannel = Message;
             Connection.frmmain.lblSOVChannel.Text = Message + " (0)";
             Connection.frmmain.lvSOVUsers.Items.Clear();
-            Connection.frmmain.AddChat(frmMain.AddChatType.SOV, new object[4] { "(SOV)", frmMain.AddChatColor.SOVTag, " Joined Channel: '" + Message + "'.", frmMain.AddChatColor.SOVChannelJoin });
+            Connection.frmmain.AddChat(frmMain.AddChatType.SOVInfo, new object[4] { "(SOV)", frmMain.AddChatColor.SOVTag, " Joined Channel: '" + Message + "'.", frmMain.AddChatColor.SOVChannelJoin });
         }
 
         public void Broadcast(string Message)
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.SOV, new object[4] { "(SOV)", frmMain.AddChatColor.SOVTag, " [Server Broadcast] '" + Message + "'.", frmMain.AddChatColor.SOVBroadcast });
+            Connection.frmmain.AddChat(frmMain.AddChatType.SOVInfo, new object[4] { "(SOV)", frmMain.AddChatColor.SOVTag, " [Server Broadcast] '" + Message + "'.", frmMain.AddChatColor.SOVBroadcast });
         }
 
         /// <summary>
@@ -167,12 +167,12 @@ namespace Destiny
 
         public void ServerInfo(string Message)
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.SOV, new object[4] { "(SOV)", frmMain.AddChatColor.SOVTag, " " + Message, frmMain.AddChatColor.SOVInfo });
+            Connection.frmmain.AddChat(frmMain.AddChatType.SOVInfo, new object[4] { "(SOV)", frmMain.AddChatColor.SOVTag, " " + Message, frmMain.AddChatColor.SOVInfo });
         }
 
         public void ServerError(string Message)
         {
-            Connection.frmmain.AddChat(frmMain.AddChatType.SOV, new object[4] { "(SOV)", frmMain.AddChatColor.SOVTag, " " + Message, frmMain.AddChatColor.SOVError });
+            Connection.frmmain.AddChat(frmMain.AddChatType.SOVInfo, new object[4] { "(SOV)", frmMain.AddChatColor.SOVTag, " " + Message, frmMain.AddChatColor.SOVError });
         }
 
     }

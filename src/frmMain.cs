@@ -537,7 +537,7 @@ namespace Destiny
 				if (txtChat.Text.Length > 0)
 				{
 					txtChat.SelectionStart = txtChat.Text.Length;
-					txtChat.SelectedText = "\r";
+					txtChat.SelectedText = "\n";
 				}
 
 				string LogData = "";
@@ -969,7 +969,7 @@ namespace Destiny
 		/// </summary>
 		public void StartLogging()
 		{
-			string Filename = "Logs\\" + ProfileName + "\\" + System.DateTime.Now.Month + "-" + System.DateTime.Now.Day + "-" + System.DateTime.Now.Year;
+			string Filename = Path.Combine(Path.Combine("Logs", ProfileName), System.DateTime.Now.Month.ToString()) + "-" + System.DateTime.Now.Day + "-" + System.DateTime.Now.Year;
 			if (Settings.HTMLChatLogging)
 			{
 				Filename += ".html";
@@ -978,13 +978,13 @@ namespace Destiny
 			{
 				Filename += ".txt";
 			}
-			if (!Directory.Exists("Logs\\"))
+			if (!Directory.Exists("Logs"))
 			{
-				Directory.CreateDirectory("Logs\\");
+				Directory.CreateDirectory("Logs");
 			}
-			if (!Directory.Exists("Logs\\" + ProfileName + "\\"))
+			if (!Directory.Exists(Path.Combine("Logs", ProfileName)))
 			{
-				Directory.CreateDirectory("Logs\\" + ProfileName + "\\");
+				Directory.CreateDirectory(Path.Combine("Logs", ProfileName));
 			}
 
 			try

@@ -1,0 +1,13 @@
+using System;
+using System.Windows.Forms;
+
+namespace Destiny
+{
+    class frmFilters : Form
+    {
+
+        public frmFilters(frmMain frm)
+        {
+        }
+    }
+}
