@@ -2,15 +2,14 @@
 # Builds the program and its tests, then runs the tests under Mono inside Xvfb.
 set -e
 cd "$(dirname "$0")/.."
+if [ -z "$DISPLAY" ]; then
+  exec xvfb-run -a -s "-screen 0 1024x768x24" bash "$0" "$@"
+fi
+# The stand-in servers listen on the program's fixed ports: one test run at a time.
+exec 9>/tmp/destiny-tests.lock
+flock 9
 dotnet build tests/Destiny.Tests.csproj -nologo -v q
 export MONO_IOMAP=all
-if [ -z "$DISPLAY" ]; then
-  Xvfb :97 -screen 0 1024x768x24 >/dev/null 2>&1 &
-  XVFB=$!
-  trap 'kill $XVFB' EXIT
-  export DISPLAY=:97
-  sleep 1
-fi
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 OUT=tests/bin/Debug/net48
 set +e
