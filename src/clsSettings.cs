@@ -16,6 +16,7 @@ namespace Destiny {
         public string HomeChannel = "";
         public string BNETServer = "uswest.battle.net";
         public string BNLSServer = "hdx.jbls.org";
+        public string SOVServer = "sov.example";
         public string SOCKS4Proxy = "";
         public bool ChatLogging = true;
         public bool WhisperResponses = false;
@@ -122,6 +123,9 @@ namespace Destiny {
                             break;
                         case "BNLSServer":
                             BNLSServer = Convert.ToString(Line);
+                            break;
+                        case "SOVServer":
+                            SOVServer = Convert.ToString(Line);
                             break;
                         case "SOCKS4Proxy":
                             SOCKS4Proxy = Convert.ToString(Line);
@@ -309,6 +313,7 @@ namespace Destiny {
                 sw.WriteLine("HomeChannel=" + HomeChannel);
                 sw.WriteLine("BNETServer=" + BNETServer);
                 sw.WriteLine("BNLSServer=" + BNLSServer);
+                sw.WriteLine("SOVServer=" + SOVServer);
                 sw.WriteLine("SOCKS4Proxy=" + SOCKS4Proxy);
                 sw.WriteLine();
                 sw.WriteLine("[Miscellaneous Settings]");

@@ -895,6 +895,7 @@ namespace Destiny
 			Connection.vHomeChannel = Settings.HomeChannel;
 			Connection.vBNETServer = Settings.BNETServer;
 			Connection.vBNLSServer = Settings.BNLSServer;
+			Connection.vSOVServer = Settings.SOVServer;
 
 			Connection.ConnectSOV();
 			GC.Collect();
