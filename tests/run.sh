@@ -8,7 +8,7 @@ fi
 # The stand-in servers listen on the program's fixed ports: one test run at a time.
 exec 9>/tmp/destiny-tests.lock
 flock 9
-dotnet build tests/Destiny.Tests.csproj -nologo -v q
+dotnet build tests/Destiny.Tests.csproj -nologo -v q -clp:ErrorsOnly
 bash stubs/winamp/build.sh
 export MONO_IOMAP=all LD_LIBRARY_PATH="$PWD/bin/stubs"
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
