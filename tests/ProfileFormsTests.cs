@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Destiny.Tests
+{
+    public class ProfileFormsTests
+    {
+        // Opens a window the way its Settings menu entry does.
+        static T Open<T>(frmMain form, string menu, string field)
+        {
+            TestUtil.Field<ToolStripMenuItem>(form, menu).PerformClick();
+            return TestUtil.Field<T>(form, field);
+        }
+
+        static void Enter(Form f, string box, string text, string button)
+        {
+            TestUtil.Field<TextBox>(f, box).Text = text;
+            TestUtil.Field<Button>(f, button).PerformClick();
+        }
+
+        static string[] Menu(frmMain f)
+        {
+            return TestUtil.Field<ToolStripMenuItem>(f, "mnuProfiles").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+        }
+
+        [Fact]
+        public void Database_AddChangeRemoveUser_SavesUsersFileAndAccess()
+        {
+            TestUtil.NewWorkDir();
+            frmMain form = TestUtil.StartMain();
+            frmDatabase db = Open<frmDatabase>(form, "mnuDatabase", "frmdatabase");
+            try
+            {
+                // RunCommands runs nothing for a user whose lookup gives 0.
+                Func<int> access = () => form.Database.Database("Bob@USWest", true);
+                TestUtil.Field<NumericUpDown>(db, "numAccess").Value = 50;
+                Enter(db, "txtUsername", "Bob@USWest", "btnAdd");
+                Assert.Equal("Bob@USWest 50", File.ReadAllText("Main - Users.txt").Trim());
+                Assert.Equal(50, access());
+
+                TestUtil.Field<ListView>(db, "lvDatabase").Items[0].Selected = true;
+                Assert.Equal(50, TestUtil.Field<NumericUpDown>(db, "numAccess").Value);
+                TestUtil.Field<NumericUpDown>(db, "numAccess").Value = 60;
+                Enter(db, "txtUsername", "bob@uswest", "btnUpdate");
+                Assert.Equal("Bob@USWest 60", File.ReadAllText("Main - Users.txt").Trim());
+
+                Enter(db, "txtUsername", "Bob@USWest", "btnRemove");
+                Assert.Equal("", File.ReadAllText("Main - Users.txt"));
+                Assert.Equal(0, access());
+            }
+            finally { db.Dispose(); form.Dispose(); }
+        }
+
+        [Fact]
+        public void Database_RefusesEmptyOrSpacedName_ClearEmptiesFile()
+        {
+            TestUtil.NewWorkDir();
+            frmMain form = TestUtil.StartMain();
+            frmDatabase db = Open<frmDatabase>(form, "mnuDatabase", "frmdatabase");
+            try
+            {
+                Enter(db, "txtUsername", "", "btnAdd");
+                Enter(db, "txtUsername", "Bob Smith", "btnUpdate");
+                Assert.Empty(form.Database.DB_Users);
+                Enter(db, "txtUsername", "Ann", "btnAdd");
+                TestUtil.Field<Button>(db, "btnClear").PerformClick();
+                Assert.Empty(form.Database.DB_Users);
+                Assert.Equal("", File.ReadAllText("Main - Users.txt"));
+            }
+            finally { db.Dispose(); form.Dispose(); }
+        }
+    }
+}
