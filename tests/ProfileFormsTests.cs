@@ -72,5 +72,26 @@ namespace Destiny.Tests
             }
             finally { db.Dispose(); form.Dispose(); }
         }
+
+        [Fact]
+        public void Filters_AddAndRemove_SavesFiltersFile_RefusesBlank()
+        {
+            TestUtil.NewWorkDir();
+            frmMain form = TestUtil.StartMain();
+            frmFilters ff = Open<frmFilters>(form, "mnuFilters", "frmfilters");
+            try
+            {
+                Enter(ff, "txtFilter", " ", "btnAdd");
+                Enter(ff, "txtFilter", "buy gold", "btnAdd");
+                Assert.Equal(new[] { "buy gold" }, form.Filters.Cast<string>());
+                Assert.Equal(new[] { "buy gold" }, File.ReadAllLines("Main - Filters.txt"));
+
+                TestUtil.Field<ListBox>(ff, "lstFilters").SelectedIndex = 0;
+                TestUtil.Field<Button>(ff, "btnRemove").PerformClick();
+                Assert.Empty(form.Filters);
+                Assert.Equal("", File.ReadAllText("Main - Filters.txt"));
+            }
+            finally { ff.Dispose(); form.Dispose(); }
+        }
     }
 }
