@@ -93,5 +93,42 @@ namespace Destiny.Tests
             }
             finally { ff.Dispose(); form.Dispose(); }
         }
+
+        [Fact]
+        public void ProfileManager_AddSwitchRemove_KeepsProfilesFileFormsAndMenus()
+        {
+            TestUtil.NewWorkDir();
+            frmMain form = TestUtil.StartMain();
+            frmProfileManager pm = Open<frmProfileManager>(form, "mnuProfileManager", "frmprofilemanager");
+            frmMain second = null;
+            try
+            {
+                Enter(pm, "txtProfile", "Second", "btnAdd");
+                Enter(pm, "txtProfile", "second", "btnAdd");
+                Enter(pm, "txtProfile", "", "btnAdd");
+                Assert.Equal(new[] { "Main", "Second" }, File.ReadAllLines("Profiles.txt"));
+                Assert.Equal(2, form.ProfileForms.Count);
+                second = (frmMain)form.ProfileForms[1];
+                Assert.Equal("Second", second.ProfileName);
+                Assert.Equal(new[] { "Main", "Second" }, Menu(form));
+                Assert.Equal(new[] { "Main", "Second" }, Menu(second));
+
+                TestUtil.Field<ToolStripMenuItem>(form, "mnuProfiles").DropDownItems[1].PerformClick();
+                Assert.True(second.Visible);
+                Assert.False(form.Visible);
+
+                ListBox list = TestUtil.Field<ListBox>(pm, "lstProfiles");
+                list.SelectedIndex = 0;
+                TestUtil.Field<Button>(pm, "btnRemove").PerformClick();
+                Assert.Equal(2, form.ProfileForms.Count);
+                list.SelectedIndex = 1;
+                TestUtil.Field<Button>(pm, "btnRemove").PerformClick();
+                Assert.Equal(new[] { "Main" }, File.ReadAllLines("Profiles.txt"));
+                Assert.True(second.IsDisposed);
+                Assert.True(form.Visible);
+                Assert.Equal(new[] { "Main" }, Menu(form));
+            }
+            finally { pm.Dispose(); if (second != null) second.Dispose(); form.Dispose(); }
+        }
     }
 }
