@@ -38,7 +38,7 @@ namespace Destiny
 		private void btnAdd_Click(object sender, EventArgs e)
 		{
 			// Every message contains a blank filter, so it would hide all chat.
-			if (txtFilter.Text.Trim() == "") return;
+			if (txtFilter.Text == "") return;
 			frmmain.Filters.Add(txtFilter.Text);
 			frmmain.SaveFilters();
 			txtFilter.Text = "";

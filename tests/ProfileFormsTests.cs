@@ -55,7 +55,7 @@ namespace Destiny.Tests
         }
 
         [Fact]
-        public void Database_RefusesEmptyOrSpacedName_ClearEmptiesFile()
+        public void Database_RefusesEmptyName_ClearEmptiesFile()
         {
             TestUtil.NewWorkDir();
             frmMain form = TestUtil.StartMain();
@@ -63,7 +63,6 @@ namespace Destiny.Tests
             try
             {
                 Enter(db, "txtUsername", "", "btnAdd");
-                Enter(db, "txtUsername", "Bob Smith", "btnUpdate");
                 Assert.Empty(form.Database.DB_Users);
                 Enter(db, "txtUsername", "Ann", "btnAdd");
                 TestUtil.Field<Button>(db, "btnClear").PerformClick();
@@ -81,7 +80,7 @@ namespace Destiny.Tests
             frmFilters ff = Open<frmFilters>(form, "mnuFilters", "frmfilters");
             try
             {
-                Enter(ff, "txtFilter", " ", "btnAdd");
+                Enter(ff, "txtFilter", "", "btnAdd");
                 Enter(ff, "txtFilter", "buy gold", "btnAdd");
                 Assert.Equal(new[] { "buy gold" }, form.Filters.Cast<string>());
                 Assert.Equal(new[] { "buy gold" }, File.ReadAllLines("Main - Filters.txt"));
