@@ -777,6 +777,18 @@ namespace Destiny
 			{
 				AddChat(frmMain.AddChatType.Error, "(Forsaken Ops) Error occurred while loading settings.", AddChatColor.Error);
 			}
+			// The Display and Chat Options ticks follow the loaded settings.
+			mnuChatMessagesSelf.Checked = Settings.DisplaySelf;
+			mnuChatMessagesChannel.Checked = Settings.DisplayChannel;
+			mnuChatMessagesWhispers.Checked = Settings.DisplayWhispers;
+			mnuInfoMessagesServerInfo.Checked = Settings.DisplayServerInfo;
+			mnuInfoMessagesServerError.Checked = Settings.DisplayServerError;
+			mnuEventsUserInChannel.Checked = Settings.DisplayUserInChannel;
+			mnuEventsUserJoin.Checked = Settings.DisplayUserJoin;
+			mnuEventsUserLeave.Checked = Settings.DisplayUserLeave;
+			mnu1337Speak.Checked = Settings.SpeakLeet;
+			mnuAlternateSpeak.Checked = Settings.SpeakAlternate;
+			mnuReverseSpeak.Checked = Settings.SpeakReverse;
 			try
 			{
 				Database = new clsDatabase(ProfileName);

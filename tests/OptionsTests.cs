@@ -1,0 +1,28 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Destiny.Tests
+{
+    public class OptionsTests
+    {
+        static T F<T>(object o, string name) { return TestUtil.Field<T>(o, name); }
+
+        [Fact]
+        public void DisplayAndChatOptionsMenus_FollowLoadedSettings()
+        {
+            TestUtil.NewWorkDir();
+            File.WriteAllText("Main.ini", "DisplaySelf=False\nSpeakLeet=True\n");
+            frmMain form = TestUtil.StartMain();
+            try
+            {
+                ToolStripMenuItem self = F<ToolStripMenuItem>(form, "mnuChatMessagesSelf");
+                Assert.False(self.Checked);
+                Assert.True(F<ToolStripMenuItem>(form, "mnu1337Speak").Checked);
+                self.PerformClick();
+                Assert.True(form.Settings.DisplaySelf);
+            }
+            finally { form.Dispose(); }
+        }
+    }
+}
