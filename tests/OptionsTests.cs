@@ -24,5 +24,23 @@ namespace Destiny.Tests
             }
             finally { form.Dispose(); }
         }
+
+        [Fact]
+        public void HelpAbout_ShowsPictureNameAndVersion_CloseCloses()
+        {
+            TestUtil.NewWorkDir();
+            frmMain form = TestUtil.StartMain();
+            try
+            {
+                F<ToolStripMenuItem>(form, "mnuAbout").PerformClick();
+                frmAbout a = F<frmAbout>(form, "frmabout");
+                Assert.True(a.Visible);
+                Assert.NotNull(F<PictureBox>(a, "picLogo").Image);
+                Assert.Equal("Forsaken Ops (Destiny Class) v0.4.4", F<Label>(a, "lblName").Text + " " + F<Label>(a, "lblVersion").Text);
+                F<Button>(a, "cmdClose").PerformClick();
+                Assert.True(a.IsDisposed);
+            }
+            finally { form.Dispose(); }
+        }
     }
 }
