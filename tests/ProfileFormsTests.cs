@@ -34,12 +34,13 @@ namespace Destiny.Tests
             frmDatabase db = Open<frmDatabase>(form, "mnuDatabase", "frmdatabase");
             try
             {
-                // RunCommands runs nothing for a user whose lookup gives 0.
-                Func<int> access = () => form.Database.Database("Bob@USWest", true);
+                form.Connection = new clsConnection(form);
+                Func<bool> runs = () => form.Connection.Functions.RunCommands("Bob@USWest", "!time", 0, 0, clsFunctions.InputType.Talk);
+                Assert.False(runs());
                 TestUtil.Field<NumericUpDown>(db, "numAccess").Value = 50;
                 Enter(db, "txtUsername", "Bob@USWest", "btnAdd");
                 Assert.Equal("Bob@USWest 50", File.ReadAllText("Main - Users.txt").Trim());
-                Assert.Equal(50, access());
+                Assert.True(runs());
 
                 TestUtil.Field<ListView>(db, "lvDatabase").Items[0].Selected = true;
                 Assert.Equal(50, TestUtil.Field<NumericUpDown>(db, "numAccess").Value);
@@ -49,7 +50,7 @@ namespace Destiny.Tests
 
                 Enter(db, "txtUsername", "Bob@USWest", "btnRemove");
                 Assert.Equal("", File.ReadAllText("Main - Users.txt"));
-                Assert.Equal(0, access());
+                Assert.False(runs());
             }
             finally { db.Dispose(); form.Dispose(); }
         }
