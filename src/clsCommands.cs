@@ -1963,44 +1963,266 @@ namespace Destiny
             return true;
         }
 		
+        //commands command
         public bool Commands_Command(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
         {
-            return false;
+            if (UserAccess < sAccess.Default.Commands) {
+                return false;
+            }
+			// Each sAccess level is named after its command. Those at or below the caller's level
+			// are listed in alphabetical order.
+			ArrayList Allowed = new ArrayList();
+			foreach (System.Configuration.SettingsProperty Level in sAccess.Default.Properties) {
+				if ((int)sAccess.Default[Level.Name] <= UserAccess) {
+					Allowed.Add(Level.Name.ToLower());
+				}
+			}
+			Allowed.Sort();
+            Connection.SendText(Username, TextMask(sResponses.Default.Commands, new string[] { String.Join(", ", (string[])Allowed.ToArray(typeof(string))) }), RespondVisible, inputtype);
+			return true;
         }
 
+        //status command
         public bool Status(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
         {
-            return false;
+            if (UserAccess < sAccess.Default.Status) {
+                return false;
+            }
+			clsSettings Settings = Connection.frmmain.Settings;
+			clsFunctions Functions = Connection.Functions;
+			// The flood rules that detection has switched on follow its answer, for example
+			// "Yes (ping >600, random)".
+			string Detected = "";
+			if (Functions.AM_BanUsername != "") Detected += ", name " + Functions.AM_BanUsername;
+			if (Functions.AM_BanPing != "") Detected += ", ping " + Functions.AM_BanPing;
+			if (Functions.AM_BanRandom) Detected += ", random";
+			if (Functions.AM_BanPlug) Detected += ", plug";
+			if (Functions.AM_BanShortVisit) Detected += ", short visit";
+			if (Functions.AM_SpamBan) Detected += ", spam";
+			if (Functions.AM_MimicBan) Detected += ", mimic";
+			if (Functions.AM_RepeatBan) Detected += ", repeat";
+			if (Detected != "") {
+				Detected = " (" + Detected.Substring(2) + ")";
+			}
+            Connection.SendText(Username, TextMask(sResponses.Default.Status, new string[] { Settings.Floodban ? "On" : "Off", Settings.PingBan == "" ? "Off" : Settings.PingBan, Settings.PlugBan ? "On" : "Off", Settings.Lockdown ? "On" : "Off", Settings.MimicBan ? "On" : "Off", Settings.RepeatBan ? "On" : "Off", Settings.SpamBan ? "On" : "Off", Settings.ActionFloodBan ? "On" : "Off", Functions.AM_Detected ? "Yes" : "No", Detected }), RespondVisible, inputtype);
+			return true;
         }
 
+        // The sweep waiting for its "/who" answer: 0 none, 1 ban, 2 IP ban. SweepListing is set
+        // once the answer's "Users in channel" line has arrived.
+        public int SweepMode = 0;
+        public bool SweepListing = false;
+
+        //sweep commands
         public bool Sweep(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
         {
-            return false;
+            if (UserAccess < sAccess.Default.Sweep) {
+                return false;
+            }
+			if (Params.GetUpperBound(0) < 1) {
+                Connection.SendText(Username, TextMask(sResponses.Default.MissingParams, new string[] { }), RespondVisible, inputtype);
+				return true;
+			}
+            if ((Connection.BotVariables.Flags & clsBotVariables.BNET_USER_FLAGS.BNET_USER_FLAG_OPERATOR) != clsBotVariables.BNET_USER_FLAGS.BNET_USER_FLAG_OPERATOR)
+            {
+                Connection.SendText(Username, TextMask(sResponses.Default.NotAnOperator, new string[] { }), RespondVisible, inputtype);
+                return true;
+            }
+			// An IP ban already bans, so banipsweep/sweep3 ("both") sends what ipsweep/sweep2 does.
+			switch (Params[0].ToLower()) {
+				case "bansweep":
+				case "sweep1":
+					SweepMode = 1;
+					break;
+				default:
+					SweepMode = 2;
+					break;
+			}
+			SweepListing = false;
+			// Channel names may hold spaces, so everything after the command word is the channel.
+			string Channel = Message.Substring(Params[0].Length + 1);
+			Connection.SendChat("/who " + Channel);
+            Connection.SendText(Username, TextMask(sResponses.Default.Sweep, new string[] { Channel }), RespondVisible, inputtype);
+			return true;
         }
 
+		/// <summary>
+		/// Takes each server info line while a sweep waits. After "Users in channel X:" every line
+		/// lists up to two users ("[OP], name", operators in brackets), and each one not safelisted
+		/// is banned, or ignored and banned as IPBan does. The first line that is not such a list
+		/// ends the sweep.
+		/// </summary>
+		public void SweepInfo(string Message)
+		{
+			if (Message.StartsWith("Users in channel ")) {
+				SweepListing = true;
+				return;
+			}
+			if (!SweepListing) {
+				return;
+			}
+			string[] Users = System.Text.RegularExpressions.Regex.Split(Message, ", ");
+			for (int i = 0; i <= Users.GetUpperBound(0); i++) {
+				if (Users[i] == "" || Users[i].IndexOf(' ') > -1) {
+					SweepMode = 0;
+					SweepListing = false;
+					return;
+				}
+			}
+			for (int i = 0; i <= Users.GetUpperBound(0); i++) {
+				string User = Connection.Functions.UsernameSuffix(Users[i].Trim('[', ']'), null);
+				if (Connection.frmmain.UserTracker.IsSafe(User) || Connection.frmmain.Database.DatabaseMatch(User) > 0) {
+					continue;
+				}
+				if (SweepMode == 2) {
+					Connection.SendChat("/ignore " + User);
+				}
+				Connection.SendChat("/ban " + User);
+			}
+		}
+
+        //takeoverprotection command
         public bool TakeoverProtection(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
         {
-            return false;
+            if (UserAccess < sAccess.Default.TakeoverProtection) {
+                return false;
+            }
+			if (Params.GetUpperBound(0) < 1) {
+                Connection.SendText(Username, TextMask(sResponses.Default.MissingParams, new string[] { }), RespondVisible, inputtype);
+				return true;
+			}
+			switch (Params[1]) {
+				case "on":
+				case "1":
+					Connection.frmmain.Settings.TakeoverProtection = true;
+                    Connection.SendText(Username, TextMask(sResponses.Default.TakeoverProtection, new string[] { "On" }), RespondVisible, inputtype);
+					break;
+				case "off":
+				case "0":
+					Connection.frmmain.Settings.TakeoverProtection = false;
+                    Connection.SendText(Username, TextMask(sResponses.Default.TakeoverProtection, new string[] { "Off" }), RespondVisible, inputtype);
+					break;
+				default:
+					if (Connection.frmmain.Settings.TakeoverProtection) {
+                        Connection.SendText(Username, TextMask(sResponses.Default.TakeoverProtection, new string[] { "On" }), RespondVisible, inputtype);
+					} else {
+                        Connection.SendText(Username, TextMask(sResponses.Default.TakeoverProtection, new string[] { "Off" }), RespondVisible, inputtype);
+					}
+					break;
+			}
+			return true;
         }
 
+        //quiettimeban command
         public bool ParanoidBan(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
         {
-            return false;
+            if (UserAccess < sAccess.Default.ParanoidBan) {
+                return false;
+            }
+			if (Params.GetUpperBound(0) < 1) {
+                Connection.SendText(Username, TextMask(sResponses.Default.MissingParams, new string[] { }), RespondVisible, inputtype);
+				return true;
+			}
+			switch (Params[1]) {
+				case "on":
+				case "1":
+					Connection.frmmain.Settings.ParanoidBan = true;
+                    Connection.SendText(Username, TextMask(sResponses.Default.ParanoidBan, new string[] { "On" }), RespondVisible, inputtype);
+					break;
+				case "off":
+				case "0":
+					Connection.frmmain.Settings.ParanoidBan = false;
+                    Connection.SendText(Username, TextMask(sResponses.Default.ParanoidBan, new string[] { "Off" }), RespondVisible, inputtype);
+					break;
+				default:
+					if (Connection.frmmain.Settings.ParanoidBan) {
+                        Connection.SendText(Username, TextMask(sResponses.Default.ParanoidBan, new string[] { "On" }), RespondVisible, inputtype);
+					} else {
+                        Connection.SendText(Username, TextMask(sResponses.Default.ParanoidBan, new string[] { "Off" }), RespondVisible, inputtype);
+					}
+					break;
+			}
+			return true;
         }
 
+        //autounban command
         public bool AutoUnban(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
         {
-            return false;
+            if (UserAccess < sAccess.Default.AutoUnban) {
+                return false;
+            }
+			if (Params.GetUpperBound(0) < 1) {
+                Connection.SendText(Username, TextMask(sResponses.Default.MissingParams, new string[] { }), RespondVisible, inputtype);
+				return true;
+			}
+			switch (Params[1]) {
+				case "on":
+				case "1":
+					Connection.frmmain.Settings.AutoUnban = true;
+                    Connection.SendText(Username, TextMask(sResponses.Default.AutoUnban, new string[] { "On" }), RespondVisible, inputtype);
+					break;
+				case "off":
+				case "0":
+					Connection.frmmain.Settings.AutoUnban = false;
+                    Connection.SendText(Username, TextMask(sResponses.Default.AutoUnban, new string[] { "Off" }), RespondVisible, inputtype);
+					break;
+				default:
+					if (Connection.frmmain.Settings.AutoUnban) {
+                        Connection.SendText(Username, TextMask(sResponses.Default.AutoUnban, new string[] { "On" }), RespondVisible, inputtype);
+					} else {
+                        Connection.SendText(Username, TextMask(sResponses.Default.AutoUnban, new string[] { "Off" }), RespondVisible, inputtype);
+					}
+					break;
+			}
+			return true;
         }
 
+        //botlock command
         public bool Botlock(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
         {
-            return false;
+            if (UserAccess < sAccess.Default.Botlock) {
+                return false;
+            }
+			if (Params.GetUpperBound(0) < 1) {
+                Connection.SendText(Username, TextMask(sResponses.Default.MissingParams, new string[] { }), RespondVisible, inputtype);
+				return true;
+			}
+			switch (Params[1]) {
+				case "on":
+				case "1":
+					Connection.frmmain.Settings.Botlock = true;
+                    Connection.SendText(Username, TextMask(sResponses.Default.Botlock, new string[] { "On" }), RespondVisible, inputtype);
+					break;
+				case "off":
+				case "0":
+					Connection.frmmain.Settings.Botlock = false;
+                    Connection.SendText(Username, TextMask(sResponses.Default.Botlock, new string[] { "Off" }), RespondVisible, inputtype);
+					break;
+				default:
+					if (Connection.frmmain.Settings.Botlock) {
+                        Connection.SendText(Username, TextMask(sResponses.Default.Botlock, new string[] { "On" }), RespondVisible, inputtype);
+					} else {
+                        Connection.SendText(Username, TextMask(sResponses.Default.Botlock, new string[] { "Off" }), RespondVisible, inputtype);
+					}
+					break;
+			}
+			return true;
         }
 
+        //weblogin command
         public bool Login(string Username, int UserAccess, string Message, string[] Params, string Trigger, bool RespondVisible, clsFunctions.InputType inputtype)
         {
-            return false;
+            if (UserAccess < sAccess.Default.Login) {
+                return false;
+            }
+			if (Params.GetUpperBound(0) < 1) {
+                Connection.SendText(Username, TextMask(sResponses.Default.MissingParams, new string[] { }), RespondVisible, inputtype);
+				return true;
+			}
+			// The request UserJoins sends for a tagged user, fired off and never waited on.
+			new System.Net.WebClient().DownloadStringAsync(new Uri("http://" + Connection.frmmain.Settings.WebloginServer + "/WebLogin.php?Username=" + Params[1].Split('@')[0] + "&ShowOnline=" + (Connection.frmmain.Settings.WebloginShowOnJoin ? "1" : "0")), null);
+            Connection.SendText(Username, TextMask(sResponses.Default.Login, new string[] { Params[1] }), RespondVisible, inputtype);
+			return true;
         }
 
 		/// <summary>

@@ -889,6 +889,18 @@ namespace Destiny
             //Run commands
             Connection.Functions.RunCommands(Suffixed, Message, Flags, Ping, clsFunctions.InputType.Talk);
 
+            //Quiet time
+            if (Connection.frmmain.Settings.ParanoidBan && !Connection.frmmain.UserTracker.IsSafe(Suffixed) && Connection.frmmain.Database.Database(Suffixed, true) == 0)
+            {
+                Connection.SendChat("/ban " + Suffixed + " Quiet Time");
+            }
+
+            //Web login, as UserJoins does for a joining user
+            if (Connection.frmmain.Settings.WebloginEnable && Connection.frmmain.Settings.WebloginLoginOnTalk && Username.IndexOf(Connection.frmmain.Settings.WebloginTag) > -1)
+            {
+                new WebClient().DownloadStringAsync(new Uri("http://" + Connection.frmmain.Settings.WebloginServer + "/WebLogin.php?Username=" + Username.Split('@')[0] + "&ShowOnline=" + (Connection.frmmain.Settings.WebloginShowOnTalk ? "1" : "0")), null);
+            }
+
             //Action flood tracking
             UserActionTracking(Username);
         }
@@ -925,11 +937,23 @@ namespace Destiny
             {
                 Connection.SendChat("/join " + PreviousChannel);
             }
+            // A rejoin ends once a channel other than The Void is joined.
+            if (Message != "The Void")
+            {
+                Connection.Rejoin = false;
+            }
         }
         public void FlagsUpdate(string Username, string Message, long Flags, string Product, long Ping)
         {
             Username = Username.Replace("*", "");
             string Suffixed = Connection.Functions.UsernameSuffix(Username, null);
+
+            //Takeover protection: runs before the new flags are stored, because SendChat never
+            //bans a user already listed as an operator
+            if (Connection.frmmain.Settings.TakeoverProtection && (Flags & 0x2) == 0x2 && Suffixed != Connection.BotVariables.Username && !Connection.frmmain.UserTracker.IsSafe(Suffixed))
+            {
+                Connection.SendChat("/ban " + Suffixed + " Takeover");
+            }
 
             //Add the user to the listview
             int IconIndex = Connection.Functions.GetIconIndex(Username, Product, Flags, Ping, "");
@@ -1036,6 +1060,9 @@ namespace Destiny
             if (Message.Length > 0)
                 Connection.frmmain.AddChat(frmMain.AddChatType.ServerInfo, "(BNET) " + Message, frmMain.AddChatColor.ServerInfo);
             Connection.Functions.ParseServerInfo(Message, Flags);
+            //Sweep
+            if (Connection.Commands.SweepMode > 0)
+                Connection.Commands.SweepInfo(Message);
         }
         public void ServerError(string Message)
         {

@@ -400,7 +400,7 @@ namespace Destiny
 			// 1 = Bliz Rep, 2 = Operator, 4 = Graphical Speaker, 8 = BNET Admin, 64 = Guest, 32 = Squelch, 16 = No UDP
 			if ((Flags & 1) == 1)
 			{
-				return (int) Icons.Mod2;				
+				return (int) Icons.BLIZ;				
 			}
 			else if ((Flags & 8) == 8)
 			{
@@ -416,7 +416,7 @@ namespace Destiny
 				if (!Connection.frmmain.Settings.DisplayMallet)
 					return (int) Icons.Mod1;
 
-				return (int) Icons.BLIZ;
+				return (int) Icons.Mod2;
 			}
 			else if ((Flags & 4) == 4)
 			{
@@ -1607,6 +1607,17 @@ namespace Destiny
 							Reason = Message.Substring(UserName.Length + Admin.Length + "was banned by".Length + 4);
 							Reason = Reason.Substring(0, Reason.Length - 2);
 						}
+						// Floodbans are listed by frmMain's tmrUsersBanned.
+						if (Reason.StartsWith("Floodban"))
+						{
+							Connection.UsersBanned.Add(UserName);
+						}
+						// Auto-unban undoes a ban made by anyone but the bot. With no reason the
+						// banner's name keeps the closing '.'.
+						if (Connection.frmmain.Settings.AutoUnban && Admin != Connection.BotVariables.DisplayUsername && Admin != Connection.BotVariables.DisplayUsername + ".")
+						{
+							Connection.SendChat("/unban " + UserName);
+						}
 						if (UserName.Substring(0, 1) == ",")
 						{
 							Connection.Functions.CheckSafelist(UserName.Substring(1), true);
@@ -2015,7 +2026,7 @@ namespace Destiny
 						break;
 				}
 			}
-			for (int i = 0; i < RegPatterns.GetUpperBound(0); i++)
+			for (int i = 0; i <= RegPatterns.GetUpperBound(0); i++)
 			{
 				if(RegPatterns[i].IsMatch(TempText))
 				{
@@ -2113,6 +2124,11 @@ namespace Destiny
 			bool isCommand = false;
 			int DB = Connection.frmmain.Database.Database(Username, true);
 			if (DB == 0)
+			{
+				return isCommand;
+			}
+			// While the bot is locked, callers below the console's level are ignored.
+			if (Connection.frmmain.Settings.Botlock && DB < 1000)
 			{
 				return isCommand;
 			}

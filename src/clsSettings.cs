@@ -64,6 +64,10 @@ namespace Destiny {
         public bool RepeatBan = false;
         public bool SpamBan = false;
         public bool ActionFloodBan = false;
+        public bool TakeoverProtection = false;
+        public bool ParanoidBan = false;
+        public bool AutoUnban = false;
+        public bool Botlock = false;
         /// <summary>
         /// Any failure in Load is swallowed here, so a missing file leaves every default in place.
         /// A bad value stops reading at that line: settings read before it keep their file values,
@@ -273,6 +277,18 @@ namespace Destiny {
                         case "ActionFloodBan":
                             ActionFloodBan = Convert.ToBoolean(Line);
                             break;
+                        case "TakeoverProtection":
+                            TakeoverProtection = Convert.ToBoolean(Line);
+                            break;
+                        case "ParanoidBan":
+                            ParanoidBan = Convert.ToBoolean(Line);
+                            break;
+                        case "AutoUnban":
+                            AutoUnban = Convert.ToBoolean(Line);
+                            break;
+                        case "Botlock":
+                            Botlock = Convert.ToBoolean(Line);
+                            break;
                         default:
                             break;
                     }
@@ -378,6 +394,10 @@ namespace Destiny {
                 sw.WriteLine("RepeatBan=" + RepeatBan);
                 sw.WriteLine("SpamBan=" + SpamBan);
                 sw.WriteLine("ActionFloodBan=" + ActionFloodBan);
+                sw.WriteLine("TakeoverProtection=" + TakeoverProtection);
+                sw.WriteLine("ParanoidBan=" + ParanoidBan);
+                sw.WriteLine("AutoUnban=" + AutoUnban);
+                sw.WriteLine("Botlock=" + Botlock);
             }
             catch (Exception) { }
             // This is reached even when a write fails, because failures inside the block above are

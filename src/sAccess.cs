@@ -94,6 +94,14 @@ namespace Destiny {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("80")]
+        public int AutoUnban {
+            get {
+                return ((int)(this["AutoUnban"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("50")]
         public int Ban {
             get {
@@ -118,6 +126,14 @@ namespace Destiny {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
+        public int Botlock {
+            get {
+                return ((int)(this["Botlock"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("80")]
         public int ClearBanned {
             get {
@@ -130,6 +146,14 @@ namespace Destiny {
         public int ClearQueue {
             get {
                 return ((int)(this["ClearQueue"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("10")]
+        public int Commands {
+            get {
+                return ((int)(this["Commands"]));
             }
         }
 
@@ -238,6 +262,14 @@ namespace Destiny {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("50")]
+        public int Login {
+            get {
+                return ((int)(this["Login"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("10")]
         public int MP3 {
             get {
@@ -258,6 +290,14 @@ namespace Destiny {
         public int Next {
             get {
                 return ((int)(this["Next"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("80")]
+        public int ParanoidBan {
+            get {
+                return ((int)(this["ParanoidBan"]));
             }
         }
 
@@ -454,10 +494,26 @@ namespace Destiny {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("50")]
+        public int Status {
+            get {
+                return ((int)(this["Status"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("30")]
         public int Stop {
             get {
                 return ((int)(this["Stop"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("80")]
+        public int Sweep {
+            get {
+                return ((int)(this["Sweep"]));
             }
         }
 
@@ -482,6 +538,14 @@ namespace Destiny {
         public int Tagbans {
             get {
                 return ((int)(this["Tagbans"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("80")]
+        public int TakeoverProtection {
+            get {
+                return ((int)(this["TakeoverProtection"]));
             }
         }
 

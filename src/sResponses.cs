@@ -62,6 +62,14 @@ namespace Destiny {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Auto-unban: $0.")]
+        public string AutoUnban {
+            get {
+                return ((string)(this["AutoUnban"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Users banned: $0.")]
         public string BanCount {
             get {
@@ -78,10 +86,26 @@ namespace Destiny {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Bot lock: $0.")]
+        public string Botlock {
+            get {
+                return ((string)(this["Botlock"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Banned list cleared.")]
         public string ClearBanned {
             get {
                 return ((string)(this["ClearBanned"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Commands: $0")]
+        public string Commands {
+            get {
+                return ((string)(this["Commands"]));
             }
         }
 
@@ -166,6 +190,14 @@ namespace Destiny {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Weblogin sent for $0.")]
+        public string Login {
+            get {
+                return ((string)(this["Login"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Now playing: $0")]
         public string MP3 {
             get {
@@ -226,6 +258,14 @@ namespace Destiny {
         public string NotWhispered {
             get {
                 return ((string)(this["NotWhispered"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Quiet time ban: $0.")]
+        public string ParanoidBan {
+            get {
+                return ((string)(this["ParanoidBan"]));
             }
         }
 
@@ -350,10 +390,34 @@ namespace Destiny {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Floodban: $0, ping ban: $1, plug ban: $2, lockdown: $3, mimic ban: $4, repeat ban: $5, spam ban: $6, action flood ban: $7; flood detected: $8$9.")]
+        public string Status {
+            get {
+                return ((string)(this["Status"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Stopped.")]
         public string Stop {
             get {
                 return ((string)(this["Stop"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Sweeping $0.")]
+        public string Sweep {
+            get {
+                return ((string)(this["Sweep"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Takeover protection: $0.")]
+        public string TakeoverProtection {
+            get {
+                return ((string)(this["TakeoverProtection"]));
             }
         }
 
