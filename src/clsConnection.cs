@@ -757,6 +757,8 @@ namespace Destiny
                 ArrayList NewLines = new ArrayList();
 
                 bool CommandRemoved = false;
+                // Text room per piece, so that the prefixed piece fits in QueueMaxLineSize - 15.
+                int Size = QueueMaxLineSize - 15 - Command.Length;
 
                 //Split
                 while (Data.Length>0)
@@ -764,40 +766,40 @@ namespace Destiny
                     if (CommandRemoved == false)
                     {
                         // The command prefix is stripped once, before splitting. It is then put
-                        // back on each piece except the last, which is added bare.
+                        // back on every piece.
                         Data = Data.Substring(Command.Length);
                         CommandRemoved = true;
                     }
 
-                    if (Data.Length <= (QueueMaxLineSize - 15))
+                    if (Data.Length <= Size)
                     {
-                        NewLines.Add(Data);
+                        NewLines.Add(Command + Data);
                         Data = "";
                         break;
                     }
 
                     string TempSplit = "";
 
-                    // Looks for a break point in the text from char 55 on (QueueMaxLineSize - 30).
-                    // A ", " or " " within 30 chars of there ends the piece, otherwise it is cut
-                    // hard at 70 chars. Example: a space at offset 10 of that tail gives a 65-char
-                    // piece, and the space is dropped.
-                    TempSplit = Data.Substring(QueueMaxLineSize - 30);
+                    // Looks for a break point in the last 30 chars of the room (Size - 30 on).
+                    // A ", " or " " there ends the piece, otherwise it is cut hard at Size chars.
+                    // Example: plain text (Size 70) with a space at offset 10 of that tail gives a
+                    // 50-char piece, and the space is dropped.
+                    TempSplit = Data.Substring(Size - 30);
                     if (TempSplit.IndexOf(", ") > -1 && TempSplit.IndexOf(", ") <= 30)
                     {
-                        NewLines.Add(Command + Data.Substring(0, QueueMaxLineSize - 30 + TempSplit.IndexOf(", ")));
-                        Data = Data.Substring(QueueMaxLineSize - 30 + TempSplit.IndexOf(", ") + 2);
+                        NewLines.Add(Command + Data.Substring(0, Size - 30 + TempSplit.IndexOf(", ")));
+                        Data = Data.Substring(Size - 30 + TempSplit.IndexOf(", ") + 2);
                         continue;
                     }
                     if (TempSplit.IndexOf(" ") > -1 && TempSplit.IndexOf(" ") <= 30)
                     {
-                        NewLines.Add(Command + Data.Substring(0, QueueMaxLineSize - 30 + TempSplit.IndexOf(" ")));
-                        Data = Data.Substring(QueueMaxLineSize - 30 + TempSplit.IndexOf(" ") + 1);
+                        NewLines.Add(Command + Data.Substring(0, Size - 30 + TempSplit.IndexOf(" ")));
+                        Data = Data.Substring(Size - 30 + TempSplit.IndexOf(" ") + 1);
                         continue;
                     }
 
-                    NewLines.Add(Command + Data.Substring(0, QueueMaxLineSize - 15));
-                    Data = Data.Substring(QueueMaxLineSize - 15);
+                    NewLines.Add(Command + Data.Substring(0, Size));
+                    Data = Data.Substring(Size);
                     
                 }
                 
