@@ -491,7 +491,7 @@ namespace Destiny
             Connection.frmmain.AddChat(frmMain.AddChatType.UserJoins, Username + " [", frmMain.AddChatColor.UserJoins, Ping.ToString(), frmMain.AddChatColor.UserJoinsInfo, "] has joined the channel using '", frmMain.AddChatColor.UserJoins, Connection.Functions.GetClientName(Product), frmMain.AddChatColor.UserJoinsInfo, "'.", frmMain.AddChatColor.UserJoins);
 
             //Track user
-            Connection.frmmain.UserTracker.Update(Username,Connection.frmmain.UserTracker.IsSafe(Username),Product,Ping,DateTime.Now.ToLongTimeString(),DateTime.Now.ToShortDateString());
+            Connection.frmmain.UserTracker.Update(Suffixed,Connection.frmmain.UserTracker.IsSafe(Suffixed),Product,Ping,DateTime.Now.ToLongTimeString(),DateTime.Now.ToShortDateString());
 
             //Greet
             if (Connection.frmmain.Settings.GreetEnable)
@@ -501,22 +501,22 @@ namespace Destiny
                 formattedgreet = formattedgreet.Replace("$date", DateTime.Now.ToShortDateString());
                 formattedgreet = formattedgreet.Replace("$username", Username);
                 formattedgreet = formattedgreet.Replace("$uptime", Connection.Functions.GetUptime((UInt32)Environment.TickCount - Connection.ConnectionTick));
+                formattedgreet = formattedgreet.Replace("$botusername", Connection.BotVariables.DisplayUsername);
                 formattedgreet = formattedgreet.Replace("$bot", "Forsaken Ops (Destiny Class)");
                 formattedgreet = formattedgreet.Replace("$version", "0.4.4");
-                formattedgreet = formattedgreet.Replace("$botusername", Connection.BotVariables.DisplayUsername);
                 Connection.SendChat(formattedgreet);
             }
             SkipChat:
 
             //Action flood tracking
-            UserActionTracking(Username);
+            UserActionTracking(Suffixed);
 
             // Skips the database, IP, ping, plug and lockdown bans when a floodban already fired,
             // so the same user is not queued for two bans.
             if (!Banned)
             {
                 //Check if the user is in the ban database + check if they're exiled
-                int Database = Connection.frmmain.Database.DatabaseMatch(Username);
+                int Database = Connection.frmmain.Database.DatabaseMatch(Suffixed);
                 // DatabaseMatch reports ban kinds as negative codes: -1 autoban, -2 tagban, -3
                 // exile.
                 if (Database == -1)
@@ -620,11 +620,14 @@ namespace Destiny
                     Connection.frmmain.lvUsers.Items.RemoveAt(i);
                 }
             }
-            // Removes the user from all five parallel lists at the same index.
+            // Removes the user from all five parallel lists at the same index, keeping their
+            // filtered flag for the check below.
+            bool WasFiltered = false;
             for (int i = 0; i < Connection.BotVariables.Channel_Users.Count; i++)
             {
                 if (Suffixed == (string)Connection.BotVariables.Channel_Users[i])
                 {
+                    WasFiltered = (bool)Connection.BotVariables.Channel_UserFiltered[i];
                     Connection.BotVariables.Channel_Users.RemoveAt(i);
                     Connection.BotVariables.Channel_Ping.RemoveAt(i);
                     Connection.BotVariables.Channel_Flags.RemoveAt(i);
@@ -640,12 +643,9 @@ namespace Destiny
                 if (!Connection.frmmain.UserTracker.IsSafe(Suffixed))
                 {
                     //Check if this user was filtered
-                    for (int i = 0; i < Connection.BotVariables.Channel_Users.Count; i++)
+                    if (WasFiltered)
                     {
-                        if ((string)Connection.BotVariables.Channel_Users[i] == Suffixed && (bool)Connection.BotVariables.Channel_UserFiltered[i] == true)
-                        {
-                            goto SkipChat;
-                        }
+                        goto SkipChat;
                     }
 
                     if (UserActionFlooding(Suffixed) == true)
@@ -664,7 +664,7 @@ namespace Destiny
             SkipChat:
 
             //Action flood tracking
-            UserActionTracking(Username);
+            UserActionTracking(Suffixed);
 
             try
             {
@@ -684,7 +684,9 @@ namespace Destiny
                             case "/kick":
                                 // A kick or ban line with no target makes Temp[1] throw, and the
                                 // surrounding catch stops the cleanup.
-                                if (Temp[1].ToLower() == Username.ToLower())
+                                // Floodbans are queued under the suffixed name, database and IP
+                                // bans under the name as sent.
+                                if (Temp[1].ToLower() == Suffixed.ToLower() || Temp[1].ToLower() == Username.ToLower())
                                 {
                                     Connection.Queue.RemoveAt(i);
                                     Connection.Queue_TTL.RemoveAt(i);
@@ -766,9 +768,7 @@ namespace Destiny
             //Action flood tracking
             for (int i = 0; i < Connection.BotVariables.Channel_Users.Count; i++)
             {
-                // Compares against the raw Username, while Channel_Users holds suffixed names, so
-                // this only matches when the two forms are the same.
-                if ((string)Connection.BotVariables.Channel_Users[i] == Username)
+                if ((string)Connection.BotVariables.Channel_Users[i] == Suffixed)
                 {
                     Connection.BotVariables.Channel_LastActivity[i] = CurrentTick;
                     break;
@@ -890,7 +890,7 @@ namespace Destiny
             Connection.Functions.RunCommands(Suffixed, Message, Flags, Ping, clsFunctions.InputType.Talk);
 
             //Action flood tracking
-            UserActionTracking(Username);
+            UserActionTracking(Suffixed);
         }
         public void Broadcast(string Message)
         {
@@ -1003,7 +1003,25 @@ namespace Destiny
             //Take a chance and if user didnt join before, add them
             if (Found == false)
             {
-                Connection.frmmain.lvUsers.Items.Add(NewUser);
+                // Same placement as UserInChannel, in the list view and the five parallel lists.
+                if (IconIndex <= 5)
+                {
+                    Connection.frmmain.lvUsers.Items.Insert(0, NewUser);
+                    Connection.BotVariables.Channel_Users.Insert(0, Suffixed);
+                    Connection.BotVariables.Channel_Ping.Insert(0, Ping);
+                    Connection.BotVariables.Channel_Flags.Insert(0, Flags);
+                    Connection.BotVariables.Channel_LastActivity.Insert(0, (UInt32)Environment.TickCount);
+                    Connection.BotVariables.Channel_UserFiltered.Insert(0, false);
+                }
+                else
+                {
+                    Connection.frmmain.lvUsers.Items.Add(NewUser);
+                    Connection.BotVariables.Channel_Users.Add(Suffixed);
+                    Connection.BotVariables.Channel_Ping.Add(Ping);
+                    Connection.BotVariables.Channel_Flags.Add(Flags);
+                    Connection.BotVariables.Channel_LastActivity.Add((UInt32)Environment.TickCount);
+                    Connection.BotVariables.Channel_UserFiltered.Add(false);
+                }
                 Connection.frmmain.lblChannel.Text = Connection.BotVariables.Channel + " (" + Connection.frmmain.lvUsers.Items.Count + ")";
             }
 
@@ -1109,9 +1127,7 @@ namespace Destiny
             //Update the last action tick
             for (int i = 0; i < Connection.BotVariables.Channel_Users.Count; i++)
             {
-                // Same comparison as in WhisperFrom: the raw name is checked against the suffixed
-                // entries.
-                if ((string)Connection.BotVariables.Channel_Users[i] == Username)
+                if ((string)Connection.BotVariables.Channel_Users[i] == Suffixed)
                 {
                     Connection.BotVariables.Channel_LastActivity[i] = CurrentTick;
                     break;
@@ -1122,7 +1138,7 @@ namespace Destiny
             Connection.Functions.RunCommands(Suffixed, Message, Flags, Ping, clsFunctions.InputType.Talk);
 
             //Action flood tracking
-            UserActionTracking(Username);
+            UserActionTracking(Suffixed);
         }
         public void ChannelPrivate(string Message)
         {
@@ -1173,8 +1189,6 @@ namespace Destiny
             for (int i = (LastAction_Username.Count - 1); i >= 0; i--)
             {
                 // A user counts as flooding when their last recorded action is at most 125 ms old.
-                // Tracking keys entries by the raw name while the callers pass the suffixed name,
-                // so a match needs both forms to be equal.
                 if ((string)LastAction_Username[i] == Username && CurrentTick - (UInt32)LastAction_TickCount[i] <= 125)
                 {
                     return true;

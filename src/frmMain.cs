@@ -2261,7 +2261,7 @@ namespace Destiny
 					// Safelisted users lose the filtered colour and flag within a second.
 					if (this.lvUsers.Items[x].ForeColor == Color.IndianRed)
 					{
-						if (Connection.frmmain.UserTracker.IsSafe(this.lvUsers.Items[x].Text))
+						if (Connection.frmmain.UserTracker.IsSafe(Connection.Functions.UsernameSuffix(this.lvUsers.Items[x].Text, null)))
 						{
 							this.lvUsers.Items[x].ForeColor = Color.WhiteSmoke;
 							Connection.BotVariables.Channel_UserFiltered[x] = false;
