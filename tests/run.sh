@@ -8,13 +8,13 @@ fi
 # The stand-in servers listen on the program's fixed ports: one test run at a time.
 exec 9>/tmp/destiny-tests.lock
 flock 9
-dotnet build tests/Destiny.Tests.csproj -nologo -v q -clp:ErrorsOnly
-bash stubs/winamp/build.sh
+dotnet build tests/Destiny.Tests.csproj -nologo -v q -clp:ErrorsOnly 9>&-
+bash stubs/winamp/build.sh 9>&-
 export MONO_IOMAP=all LD_LIBRARY_PATH="$PWD/bin/stubs"
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 OUT=tests/bin/Debug/net48
 set +e
-mono "$RUNNER" "$OUT/Destiny.Tests.dll" -noappdomain -parallel none -xml "$OUT/results.xml" "$@"
+mono "$RUNNER" "$OUT/Destiny.Tests.dll" -noappdomain -parallel none -xml "$OUT/results.xml" "$@" 9>&-
 RC=$?
 python3 - "$OUT/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
