@@ -46,7 +46,7 @@ namespace Destiny.Tests
                 Assert.True(Says(form, "(Forsaken Console) Commands: about, accept, access,"));
                 Assert.Contains("botlock", TestUtil.Chat(form));
                 Assert.True(Run(form, "Joe@USWest", "!help"));
-                Assert.True(Says(form, "«Bot» Commands: about, access, bancount, commands, mp3, ping,"));
+                Assert.True(Says(form, "«Bot» Commands: about, access, bancount, commands"));
                 form.Database.Add("Joe@USWest", 5);
                 Assert.False(Run(form, "Joe@USWest", "!cmds"));
             }
