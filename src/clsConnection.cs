@@ -141,7 +141,20 @@ namespace Destiny
 		/// </summary>
 		public void Close(bool Unload, int Seconds, bool ForceDisconnect)
 		{
+            // Socket callbacks call this on pool threads, where a Forms timer never ticks, so the
+            // close runs on the form's thread.
+            if (frmmain.InvokeRequired)
+            {
+                frmmain.BeginInvoke(new MethodInvoker(delegate { Close(Unload, Seconds, ForceDisconnect); }));
+                return;
+            }
+
             if (!Connected && !RegisteringEmail && !ForceDisconnect)
+                return;
+
+            // Once closed (Parse is dropped below) it stays closed: a receive callback that fails
+            // because a parsed packet closed the connection must not arm a reconnect.
+            if (Parse == null)
                 return;
 
             // Avoids restarting a reconnect that is already pending.
@@ -243,6 +256,7 @@ namespace Destiny
 		{
             try
             {
+                sckBNLS.EndConnect(asyn);
                 Events.BNLSConnected();
 
                 clsPacketBuffer packet = new clsPacketBuffer(this);
@@ -418,6 +432,7 @@ namespace Destiny
 		{
             try
             {
+                sckBNET.EndConnect(asyn);
                 Events.BNETConnected();
 
                 clsPacketBuffer packet = new clsPacketBuffer(this);
@@ -565,6 +580,7 @@ namespace Destiny
 
             try
             {
+                sckSOV.EndConnect(asyn);
                 sckSOV.BeginReceive(SOV_Buffer, 0, SOV_Buffer.Length, SocketFlags.None, SOV_DataCallback, null);
 
                 packet.InsertNTString(Functions.Encrypt(Functions.UsernameSuffix(vUsername, null), true));
@@ -580,7 +596,8 @@ namespace Destiny
             }
             catch (System.Net.Sockets.SocketException exc)
             {
-                SOVDisconnected();
+                // A connect that fails before logon retries the whole chain later, as ConnectSOV does.
+                if (Connected) SOVDisconnected(); else Close(false, 30, true);
             }
             catch (Exception ex) { }
         }

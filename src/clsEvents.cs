@@ -1126,6 +1126,7 @@ namespace Destiny
         }
         public void ChannelPrivate(string Message)
         {
+            Connection.frmmain.AddChat(frmMain.AddChatType.ServerError, "(BNET) " + Message, frmMain.AddChatColor.ServerError);
         }
 
         //Action flood tracking

@@ -51,9 +51,8 @@ namespace Destiny
 			if (buffer.Length < 1) return 0; // Does the Buffer contain that much data?
 			else
 			{
-				// Encoding.Default is the system ANSI code page, so a character outside it may not
-				// come back as its original byte value.
-				byte value = System.Text.Encoding.Default.GetBytes(buffer.Substring(0,1).ToString())[0];
+				// Each character holds one byte, so its code is the byte value.
+				byte value = (byte)buffer[0];
 				buffer = buffer.Substring(1);
 				return value;
 			}
@@ -126,10 +125,8 @@ namespace Destiny
 				{value = buffer.Substring(0, Length);}
 				catch (Exception) 
 				{value = "";}
-				// Drops one character past the fixed-length text, so the character after it is
-				// consumed as well. When that text is the last thing in the buffer, this Substring
-				// throws out of the method.
-				buffer = buffer.Substring(value.Length + 1);
+				// Fixed-length text has no terminator, so only the text itself is consumed.
+				buffer = buffer.Substring(value.Length);
 				return value;
 			}
 		}

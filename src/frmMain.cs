@@ -1941,7 +1941,7 @@ namespace Destiny
 			// reconnect if client not connected, otherwise stop trying to reconnect
 			try
 			{
-				if (!Connection.Connected)
+				if (Connection == null || !Connection.Connected)
 				{
 					Connection = null;
 					GC.Collect();

@@ -10,6 +10,7 @@ exec 9>/tmp/destiny-tests.lock
 flock 9
 dotnet build tests/Destiny.Tests.csproj -nologo -v q
 bash stubs/winamp/build.sh
+dotnet build stubs/servers/Servers.csproj -nologo -v q -o bin/stubs/servers
 export MONO_IOMAP=all LD_LIBRARY_PATH="$PWD/bin/stubs"
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 OUT=tests/bin/Debug/net48

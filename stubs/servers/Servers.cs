@@ -1,0 +1,379 @@
+// Stand-in for the outside servers the bot logs on through, listening on 127.0.0.1 only: the
+// game's chat server (BNET, port 6112), its logon helper (BNLS, port 9367) and the side network's
+// server (SOV, port 2190). It contacts no other host. Hashes are a plain FNV-1a (H) that the BNLS
+// part computes from its input and the BNET part checks the same way. Accounts: accounts.txt.
+//
+// Standard input scripts users (names get "@USWest" when they have none):
+//   join NAME CHANNEL [PRODUCT]   leave NAME   talk NAME TEXT   emote NAME TEXT
+//   whisper NAME TO TEXT          flags NAME FLAGS
+// Standard output shows each logon and join, and every chat line and command clients send.
+// Extend: one case per packet id in Bnet/Bnls/Sov, one case per script word in Main.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+class User
+{
+    public string Name, Product = "STAR", Channel, Heir;
+    public uint Flags, Ping = 25;
+    public Client C; // null for a scripted user
+    public HashSet<string> Squelched = new HashSet<string>();
+}
+
+class Client
+{
+    public Stream S;
+    public User U;
+    public string Product = "", Account = "", NlsName = "", NlsPass = "", Formula = "";
+    public uint Token, Salt, Key;
+}
+
+static class Servers
+{
+    static readonly object L = new object();
+    static readonly Encoding E = Encoding.GetEncoding(28591);
+    static readonly List<User> Users = new List<User>();
+    static readonly Dictionary<string, HashSet<string>> Bans = new Dictionary<string, HashSet<string>>();
+    static Dictionary<string, string> Accounts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+    static readonly Random Rnd = new Random();
+    static Timer KeepAlive; // SID_NULL every minute, as the real service sends
+
+    static void Main()
+    {
+        foreach (string l in File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "accounts.txt")))
+            if (!l.StartsWith("#") && l.Contains(" ")) Accounts[l.Split(' ')[0]] = l.Split(' ')[1];
+        Listen(6112, Bnet);
+        Listen(9367, Bnls);
+        Listen(2190, Sov);
+        KeepAlive = new Timer(_ => { lock (L) foreach (User u in Users.Where(x => x.C != null).ToList()) Send(u.C, 0x00, new byte[0]); }, null, 60000, 60000);
+        Console.WriteLine("ready");
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            string[] w = (line.Trim() + "  ").Split(new[] { ' ' }, 3);
+            lock (L) try
+            {
+                User u = Find(w[1]);
+                switch (w[0])
+                {
+                    case "join":
+                        if (u == null) { u = new User { Name = Realm(w[1]) }; Users.Add(u); }
+                        string[] a = (w[2].Trim() + " ").Split(' ');
+                        if (a[1] != "") u.Product = a[1];
+                        Join(u, a[0]);
+                        break;
+                    case "leave": Leave(u); Users.Remove(u); break;
+                    case "talk": ToChannel(u, 0x05, w[2].Trim(), false); break;
+                    case "emote": ToChannel(u, 0x17, w[2].Trim(), true); break;
+                    case "whisper":
+                        string[] t = w[2].Split(new[] { ' ' }, 2);
+                        Ev(Find(t[0]), 0x04, u, t[1].Trim());
+                        break;
+                    case "flags":
+                        u.Flags = uint.Parse(w[2]);
+                        foreach (User m in InChannel(u.Channel)) Ev(m, 0x09, u, Stat(u));
+                        break;
+                }
+            }
+            catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+        }
+        Thread.Sleep(Timeout.Infinite); // no more script: keep serving until stopped
+    }
+
+    static void Listen(int port, Action<Client, BinaryReader> serve)
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, port);
+        l.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+        l.Start();
+        new Thread(() =>
+        {
+            while (true)
+            {
+                Client c = new Client { S = l.AcceptTcpClient().GetStream() };
+                new Thread(() =>
+                {
+                    try
+                    {
+                        BinaryReader r = new BinaryReader(c.S, E);
+                        if (port == 6112) r.ReadByte(); // protocol byte
+                        while (true) serve(c, r);
+                    }
+                    catch (Exception) { }
+                    lock (L) { if (c.U != null) { Leave(c.U); Users.Remove(c.U); } }
+                    c.S.Close();
+                }) { IsBackground = true }.Start();
+            }
+        }) { IsBackground = true }.Start();
+    }
+
+    // ---- helpers --------------------------------------------------------------------------
+
+    static uint H(string s)
+    {
+        uint h = 2166136261;
+        foreach (char ch in s) h = (h ^ ch) * 16777619;
+        return h;
+    }
+
+    static string Str(BinaryReader r)
+    {
+        StringBuilder b = new StringBuilder();
+        char ch;
+        while ((ch = (char)r.ReadByte()) != 0) b.Append(ch);
+        return b.ToString();
+    }
+
+    static byte[] Pack(params object[] items)
+    {
+        MemoryStream m = new MemoryStream();
+        foreach (object o in items)
+        {
+            byte[] b = o is uint ? BitConverter.GetBytes((uint)o) : o is byte[] ? (byte[])o : E.GetBytes((string)o + "\0");
+            m.Write(b, 0, b.Length);
+        }
+        return m.ToArray();
+    }
+
+    static void Send(Client c, int id, byte[] body) // BNET and SOV framing: FF, id, length
+    {
+        byte[] p = new byte[] { 0xFF, (byte)id, (byte)(body.Length + 4), (byte)((body.Length + 4) >> 8) }.Concat(body).ToArray();
+        try { c.S.Write(p, 0, p.Length); } catch (Exception) { }
+    }
+
+    static void SendBnls(Client c, int id, byte[] body)
+    {
+        byte[] p = new byte[] { (byte)(body.Length + 3), (byte)((body.Length + 3) >> 8), (byte)id }.Concat(body).ToArray();
+        c.S.Write(p, 0, p.Length);
+    }
+
+    static string Realm(string name) { return name.Contains("@") ? name : name + "@USWest"; }
+
+    static string Stat(User u) { return new string(u.Product.Reverse().ToArray()); }
+
+    static User Find(string name)
+    {
+        string b = name.TrimStart('*').Split('@')[0];
+        return Users.FirstOrDefault(u => u.Name.Split('@')[0].Equals(b, StringComparison.OrdinalIgnoreCase));
+    }
+
+    static List<User> InChannel(string ch) { return Users.Where(u => u.Channel != null && u.Channel == ch).ToList(); }
+
+    /// <summary>SID_CHATEVENT to one user; the flags and ping are the subject's (for info, the reader's).</summary>
+    static void Ev(User to, uint eid, User about, string text)
+    {
+        if (to == null || to.C == null) return;
+        if (about != null && to.Squelched.Contains(about.Name) && (eid == 0x04 || eid == 0x05 || eid == 0x17)) return;
+        User a = about ?? to;
+        uint flags = a.Flags | (about != null && to.Squelched.Contains(about.Name) ? 0x20u : 0);
+        Send(to.C, 0x0F, Pack(eid, flags, a.Ping, 0u, 0u, 0u, about == null ? "" : about.Name, text));
+    }
+
+    static void ToChannel(User from, uint eid, string text, bool self)
+    {
+        foreach (User m in InChannel(from.Channel)) if (self || m != from) Ev(m, eid, from, text);
+    }
+
+    static void Join(User u, string ch)
+    {
+        if (Bans.ContainsKey(ch) && Bans[ch].Contains(u.Name.ToLower())) { Ev(u, 0x13, null, "You are banned from that channel."); return; }
+        Leave(u);
+        u.Flags = InChannel(ch).Count == 0 ? u.Flags | 2 : u.Flags & ~2u;
+        u.Channel = ch;
+        Ev(u, 0x07, u, ch);
+        foreach (User m in InChannel(ch)) { Ev(u, 0x01, m, Stat(m)); if (m != u) Ev(m, 0x02, u, Stat(u)); }
+        Console.WriteLine("JOIN " + u.Name + " " + ch);
+    }
+
+    static void Leave(User u)
+    {
+        if (u == null || u.Channel == null) return;
+        foreach (User m in InChannel(u.Channel)) if (m != u) Ev(m, 0x03, u, "");
+        u.Channel = null;
+    }
+
+    // ---- BNET ---------------------------------------------------------------------------------
+
+    static void Bnet(Client c, BinaryReader r)
+    {
+        r.ReadByte();
+        int id = r.ReadByte();
+        BinaryReader p = new BinaryReader(new MemoryStream(r.ReadBytes(r.ReadUInt16() - 4)), E);
+        lock (L)
+        {
+            switch (id)
+            {
+                case 0x50: // SID_AUTH_INFO: ping first, as the real service does
+                    p.ReadBytes(8);
+                    c.Product = new string(E.GetString(p.ReadBytes(4)).Reverse().ToArray());
+                    c.Token = (uint)Rnd.Next();
+                    c.Formula = "A=" + c.Token + " B=7 C=11 4 A=A+S B=B^C C=C-A A=A^B";
+                    bool nls = c.Product == "WAR3" || c.Product == "W3XP";
+                    Send(c, 0x25, Pack(c.Token));
+                    Send(c, 0x50, Pack(nls ? 2u : 0u, c.Token, 0u, new byte[8], "ver-IX86-1.mpq", c.Formula, new byte[nls ? 128 : 0]));
+                    break;
+                case 0x25: break; // SID_PING answer
+                case 0x51: // SID_AUTH_CHECK
+                    uint ct = p.ReadUInt32(); p.ReadUInt32(); uint exe = p.ReadUInt32(); p.ReadBytes(8);
+                    uint len = p.ReadUInt32(); p.ReadUInt32(); uint pub = p.ReadUInt32(); p.ReadUInt32(); uint hash = p.ReadUInt32();
+                    p.ReadBytes(16); Str(p);
+                    string owner = Str(p);
+                    uint res = exe != H(c.Formula) ? 0x101u : len == 0 || hash != (pub ^ ct ^ c.Token) ? 0x200u : 0;
+                    if (res == 0) c.Key = ct;
+                    Send(c, 0x51, Pack(res, ""));
+                    Console.WriteLine("KEYCHECK " + owner + " " + res.ToString("X"));
+                    break;
+                case 0x3A: // SID_LOGONRESPONSE2 (old logon)
+                    uint ct2 = p.ReadUInt32(), st = p.ReadUInt32(), h2 = p.ReadUInt32(); p.ReadBytes(16);
+                    c.Account = Str(p);
+                    Send(c, 0x3A, Pack(!Accounts.ContainsKey(c.Account) ? 1u : h2 == H(Accounts[c.Account].ToLower() + ":" + ct2 + ":" + st) && c.Key == ct2 && st == c.Token ? 0u : 2u, ""));
+                    break;
+                case 0x53: // SID_AUTH_ACCOUNTLOGON
+                    p.ReadBytes(32);
+                    c.Account = Str(p);
+                    c.Salt = (uint)Rnd.Next();
+                    Send(c, 0x53, Pack(Accounts.ContainsKey(c.Account) ? 0u : 1u, c.Salt, new byte[28], c.Token, new byte[28]));
+                    break;
+                case 0x54: // SID_AUTH_ACCOUNTLOGONPROOF
+                    bool ok = c.Key != 0 && Accounts.ContainsKey(c.Account) && p.ReadUInt32() == H(Accounts[c.Account] + ":" + c.Salt + ":" + c.Token);
+                    Send(c, 0x54, Pack(ok ? 0u : 2u, new byte[20], ""));
+                    if (!ok) c.Account = "";
+                    break;
+                case 0x0A: // SID_ENTERCHAT
+                    if (c.Account == "" || c.Key == 0 || c.U != null) break;
+                    c.U = new User { Name = Realm(c.Account), Product = c.Product, C = c };
+                    if (Find(c.U.Name) != null) Leave(Find(c.U.Name));
+                    Users.RemoveAll(u => u.Name == c.U.Name);
+                    Users.Add(c.U);
+                    Send(c, 0x0A, Pack(c.U.Name, Stat(c.U), c.Account));
+                    Console.WriteLine("LOGON " + c.U.Name);
+                    break;
+                case 0x0C: // SID_JOINCHANNEL
+                    p.ReadUInt32();
+                    if (c.U != null) Join(c.U, Str(p));
+                    break;
+                case 0x0E: // SID_CHATCOMMAND
+                    if (c.U != null) Command(c.U, Str(p));
+                    break;
+            }
+        }
+    }
+
+    static void Command(User u, string text)
+    {
+        Console.WriteLine(u.Name + ": " + text);
+        if (!text.StartsWith("/")) { ToChannel(u, 0x05, text, false); return; }
+        string[] w = (text + "  ").Split(new[] { ' ' }, 3);
+        string cmd = w[0].ToLower(), rest = w[2].Trim();
+        User t = Find(w[1]);
+        bool op = (u.Flags & 2) != 0, here = t != null && t.Channel == u.Channel;
+        switch (cmd)
+        {
+            case "/w": case "/whisper": case "/msg":
+                if (t == null) { Ev(u, 0x13, null, "That user is not logged on."); break; }
+                Ev(u, 0x0A, t, rest);
+                Ev(t, 0x04, u, rest);
+                break;
+            case "/me": case "/emote":
+                ToChannel(u, 0x17, text.Substring(text.IndexOf(' ') + 1), true);
+                break;
+            case "/join": case "/j":
+                Join(u, text.Substring(text.IndexOf(' ') + 1));
+                break;
+            case "/ban": case "/kick": case "/designate": case "/resign": case "/unban":
+                if (!op) { Ev(u, 0x13, null, "You are not a channel operator."); break; }
+                if (cmd == "/unban")
+                {
+                    if (Bans.ContainsKey(u.Channel)) Bans[u.Channel].Remove(Realm(w[1]).ToLower());
+                    foreach (User m in InChannel(u.Channel)) Ev(m, 0x12, null, Realm(w[1]) + " was unbanned by " + u.Name + ".");
+                    break;
+                }
+                if (cmd == "/resign")
+                {
+                    u.Flags &= ~2u;
+                    User heir = u.Heir == null ? null : Find(u.Heir);
+                    if (heir != null && heir.Channel == u.Channel) heir.Flags |= 2;
+                    foreach (User m in InChannel(u.Channel)) { Ev(m, 0x09, u, Stat(u)); if (heir != null) Ev(m, 0x09, heir, Stat(heir)); }
+                    break;
+                }
+                if (!here) { Ev(u, 0x13, null, "That user is not in the channel."); break; }
+                if (cmd == "/designate") { u.Heir = t.Name; Ev(u, 0x12, null, t.Name + " is your new designated heir."); break; }
+                string msg = t.Name + (cmd == "/ban" ? " was banned by " : " was kicked out of the channel by ") + u.Name + (rest != "" ? " (" + rest + ")." : ".");
+                foreach (User m in InChannel(u.Channel)) Ev(m, 0x12, null, msg);
+                if (cmd == "/ban")
+                {
+                    if (!Bans.ContainsKey(u.Channel)) Bans[u.Channel] = new HashSet<string>();
+                    Bans[u.Channel].Add(t.Name.ToLower());
+                }
+                if (t.C != null) Join(t, "The Void"); else Leave(t);
+                break;
+            case "/squelch": case "/ignore": case "/unsquelch": case "/unignore":
+                if (t == null) { Ev(u, 0x13, null, "That user is not logged on."); break; }
+                if (cmd.StartsWith("/un")) u.Squelched.Remove(t.Name); else u.Squelched.Add(t.Name);
+                Ev(u, 0x09, t, Stat(t));
+                break;
+            default:
+                Ev(u, 0x13, null, "That is not a valid command. Type /help or /? for more info.");
+                break;
+        }
+    }
+
+    // ---- BNLS ---------------------------------------------------------------------------------
+
+    static void Bnls(Client c, BinaryReader r)
+    {
+        int len = r.ReadUInt16(), id = r.ReadByte();
+        BinaryReader p = new BinaryReader(new MemoryStream(r.ReadBytes(len - 3)), E);
+        switch (id)
+        {
+            case 0x10: // BNLS_REQUESTVERSIONBYTE
+                uint prod = p.ReadUInt32();
+                SendBnls(c, 0x10, Pack(prod, 0x10 + prod));
+                break;
+            case 0x0D: SendBnls(c, 0x0D, Pack(1u)); break; // BNLS_CHOOSENLSREVISION
+            case 0x1A: // BNLS_VERSIONCHECKEX2
+                uint prod2 = p.ReadUInt32(); p.ReadUInt32(); uint cookie = p.ReadUInt32(); p.ReadBytes(8); Str(p);
+                SendBnls(c, 0x1A, Pack(1u, H("version" + prod2), H(Str(p)), "stand-in.exe 01/01/20 00:00:00 1024", cookie, 0x10 + prod2));
+                break;
+            case 0x0C: // BNLS_CDKEY_EX, one key: client token and key data (length, product, public, 0, hash)
+                byte ck = p.ReadByte(); p.ReadBytes(5); uint st = p.ReadUInt32();
+                string key = Str(p);
+                uint ct = H("client" + key + st) | 1, pub = key == "" ? 0 : H(key);
+                SendBnls(c, 0x0C, Pack(new byte[] { ck, 1, 1 }, 1u, ct, (uint)key.Length, key == "" ? 0 : pub % 32, pub, 0u, pub ^ ct ^ st, new byte[16]));
+                break;
+            case 0x0B: // BNLS_HASHDATA, double hash of the data with both tokens
+                uint size = p.ReadUInt32(); p.ReadUInt32();
+                string data = E.GetString(p.ReadBytes((int)size));
+                SendBnls(c, 0x0B, Pack(H(data + ":" + p.ReadUInt32() + ":" + p.ReadUInt32()), new byte[16]));
+                break;
+            case 0x02: // BNLS_LOGONCHALLENGE: remembers the account for the proof
+                c.NlsName = Str(p); c.NlsPass = Str(p);
+                SendBnls(c, 0x02, Pack(H(c.NlsName.ToLower()), new byte[28]));
+                break;
+            case 0x03: // BNLS_LOGONPROOF from the salt and server key
+                uint salt = p.ReadUInt32(); p.ReadBytes(28);
+                SendBnls(c, 0x03, Pack(H(c.NlsPass + ":" + salt + ":" + p.ReadUInt32()), new byte[16]));
+                break;
+        }
+    }
+
+    // ---- SOV ----------------------------------------------------------------------------------
+
+    static void Sov(Client c, BinaryReader r)
+    {
+        r.ReadByte();
+        int id = r.ReadByte();
+        r.ReadBytes(r.ReadUInt16() - 4);
+        switch (id)
+        {
+            case 0x10: // logon: accepted, so the bot goes on to BNLS
+                Console.WriteLine("SOV logon");
+                Send(c, 0x10, Pack(1u));
+                break;
+        }
+    }
+}
