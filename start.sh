@@ -1,11 +1,21 @@
 #!/bin/bash
-# Builds the program and the stand-ins, then starts the program (under Xvfb when there is no display).
+# Builds the program and the stand-ins, starts the stand-in servers in the background (stopped
+# when the program exits), then starts the program (under Xvfb when there is no display).
 set -e
 cd "$(dirname "$0")"
 dotnet build Destiny.csproj -nologo -v q
 bash stubs/winamp/build.sh
+dotnet build stubs/servers/Servers.csproj -nologo -v q -o bin/stubs/servers
 export MONO_IOMAP=all LD_LIBRARY_PATH="$PWD/bin/stubs"
+# A new profile logs on to the stand-ins with their account Bot.
+[ -f Main.ini ] || printf '%s\n' Username=Bot Password=secret CDKey=1234567890123 Client=WAR3 \
+  HomeChannel=Home BNETServer=127.0.0.1 BNLSServer=127.0.0.1 SOVServer=127.0.0.1 > Main.ini
+[ -p bin/stubs/servers.in ] || mkfifo bin/stubs/servers.in
+mono bin/stubs/servers/Servers.exe <> bin/stubs/servers.in > bin/stubs/servers.log 2>&1 &
+SERVERS=$!
+trap 'kill $SERVERS' EXIT
 if [ -z "$DISPLAY" ]; then
-  exec xvfb-run -a -s "-screen 0 1024x768x24" mono bin/Debug/net48/Destiny.exe
+  xvfb-run -a -s "-screen 0 1024x768x24" mono bin/Debug/net48/Destiny.exe
+else
+  mono bin/Debug/net48/Destiny.exe
 fi
-exec mono bin/Debug/net48/Destiny.exe
