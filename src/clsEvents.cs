@@ -1169,6 +1169,7 @@ namespace Destiny
         }
         public void ChannelPrivate(string Message)
         {
+            Connection.frmmain.AddChat(frmMain.AddChatType.ServerError, "(BNET) " + Message, frmMain.AddChatColor.ServerError);
         }
 
         //Action flood tracking

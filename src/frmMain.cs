@@ -1953,7 +1953,7 @@ namespace Destiny
 			// reconnect if client not connected, otherwise stop trying to reconnect
 			try
 			{
-				if (!Connection.Connected)
+				if (Connection == null || !Connection.Connected)
 				{
 					Connection = null;
 					GC.Collect();
