@@ -1211,11 +1211,14 @@ namespace Destiny
 
                     uint StartTick = (uint)System.Environment.TickCount;
                     // Busy-waits on the calling thread while pumping messages, so timers and
-                    // sockets keep running. Queueing stops a re-entrant call from starting a
-                    // second wait. The uint subtraction stays correct when TickCount wraps.
+                    // sockets keep running. Mono does not fire a timer again during its own tick,
+                    // so the main tick that called this is run from here. Queueing stops a
+                    // re-entrant call from starting a second wait. The uint subtraction stays
+                    // correct when TickCount wraps.
                     while (((uint)System.Environment.TickCount - StartTick) < Delay)
                     {
                         System.Windows.Forms.Application.DoEvents();
+                        frmmain.timMain_Tick(null, null);
                     }
                     
                     // Subtracts only the amounts captured before the wait. Lines sent by SendChat

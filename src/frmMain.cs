@@ -542,7 +542,6 @@ namespace Destiny
 
 				string LogData = "";
 				txtChat.SelectionStart = txtChat.Text.Length;
-				txtChat.SelectionColor = Color.DimGray;
 				string TimeStamp = System.DateTime.Now.ToLongTimeString();
 				// "M" marks a 12-hour AM/PM time. Milliseconds are inserted before the suffix,
 				// e.g. "3:04:05 PM" at 7 ms becomes "3:04:05.007 PM". Otherwise they are appended.
@@ -556,6 +555,8 @@ namespace Destiny
 					TimeStamp = TimeStamp + "." + MillisecondFormat(System.DateTime.Now.Millisecond);
 				}
 				txtChat.SelectedText = "[" + TimeStamp + "] ";
+				SelectLast(("[" + TimeStamp + "] ").Length);
+				txtChat.SelectionColor = Color.DimGray;
 				// The plain-text log gets the timestamp without milliseconds.
 				LogData = "[" + System.DateTime.Now.ToLongTimeString() + "] ";
 				// Steps two at a time over (text, colour) pairs. An odd-length Data array throws
@@ -563,12 +564,13 @@ namespace Destiny
 				for (int x = Data.GetLowerBound(0); x < Data.GetUpperBound(0) + 1; x += 2)
 				{
 					txtChat.SelectionStart = txtChat.Text.Length;
+					txtChat.SelectedText = Data[x].ToString();
+					SelectLast(Data[x].ToString().Length);
 					txtChat.SelectionColor = GetColor((int)Data[x + 1]);
 					if (Type == AddChatType.BotInfo)
 					{
 						txtChat.SelectionFont = new Font("Tahoma", 6.75f, FontStyle.Bold | FontStyle.Italic);
 					}
-					txtChat.SelectedText = Data[x].ToString();
 					LogData += Data[x].ToString();
 				}
 
@@ -607,6 +609,16 @@ namespace Destiny
 			}
 		}
 
+
+		/// <summary>
+		/// Selects the last Length characters of the chat box, so the text just added can be
+		/// coloured: Mono ignores a colour set on an empty selection.
+		/// </summary>
+		private void SelectLast(int Length)
+		{
+			txtChat.SelectionStart = txtChat.Text.Length - Length;
+			txtChat.SelectionLength = Length;
+		}
 
 		/// <summary>
 		/// Pads to three digits: 7 becomes "007", 42 becomes "042", 123 stays "123".
@@ -693,7 +705,7 @@ namespace Destiny
 		/// Runs with a 1 ms interval and is the main pump for chat output and the outgoing send
 		/// queues.
 		/// </summary>
-		private void timMain_Tick(object sender, EventArgs e)
+		public void timMain_Tick(object sender, EventArgs e)
 		{
 			try
 			{

@@ -57,9 +57,9 @@ namespace Destiny.Tests
         }
 
         /// <summary>
-        /// Waits for the logon and the home channel. Under Mono a timer does not tick while its
-        /// own tick runs, so the queue wait that the logon inflates (about 35 s) would hold up the
-        /// chat box: the logon is awaited without pumping and the inflated counts taken back.
+        /// Waits for the logon and the home channel. The queue wait that the logon inflates (about
+        /// 35 s) would hold up the test: the logon is awaited without pumping and the inflated
+        /// counts taken back.
         /// </summary>
         public static bool LoggedOn(frmMain form)
         {
