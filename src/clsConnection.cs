@@ -141,6 +141,11 @@ namespace Destiny
 		/// </summary>
 		public void Close(bool Unload, int Seconds, bool ForceDisconnect)
 		{
+            // Once closed (Parse is dropped below) it stays closed: a receive callback that fails
+            // because a parsed packet closed the connection must not arm a reconnect.
+            if (Parse == null)
+                return;
+
             // Socket callbacks call this on pool threads, where a Forms timer never ticks, so the
             // close runs on the form's thread.
             if (frmmain.InvokeRequired)
@@ -150,11 +155,6 @@ namespace Destiny
             }
 
             if (!Connected && !RegisteringEmail && !ForceDisconnect)
-                return;
-
-            // Once closed (Parse is dropped below) it stays closed: a receive callback that fails
-            // because a parsed packet closed the connection must not arm a reconnect.
-            if (Parse == null)
                 return;
 
             // Avoids restarting a reconnect that is already pending.

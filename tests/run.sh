@@ -8,15 +8,19 @@ fi
 # The stand-in servers listen on the program's fixed ports: one test run at a time.
 exec 9>/tmp/destiny-tests.lock
 flock 9
+# Stand-ins left behind by an earlier test run that crashed would take the ports.
+pkill -f 'net48/../../../../bin/stubs/servers/Servers.exe' || true
 dotnet build tests/Destiny.Tests.csproj -nologo -v q -clp:ErrorsOnly 9>&-
 bash stubs/winamp/build.sh 9>&-
 dotnet build stubs/servers/Servers.csproj -nologo -v q -clp:ErrorsOnly -o bin/stubs/servers 9>&-
 export MONO_IOMAP=all LD_LIBRARY_PATH="$PWD/bin/stubs"
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 OUT=tests/bin/Debug/net48
+rm -f "$OUT/results.xml"
 set +e
 mono "$RUNNER" "$OUT/Destiny.Tests.dll" -noappdomain -parallel none -xml "$OUT/results.xml" "$@" 9>&-
 RC=$?
+pkill -f 'net48/../../../../bin/stubs/servers/Servers.exe' || true
 python3 - "$OUT/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find('assembly')
