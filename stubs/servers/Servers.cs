@@ -6,6 +6,8 @@
 // Standard input scripts users (names get "@USWest" when they have none):
 //   join NAME CHANNEL [PRODUCT]   leave NAME   talk NAME TEXT   emote NAME TEXT
 //   whisper NAME TO TEXT          flags NAME FLAGS
+//   profile NAME SEX|LOCATION|DESCRIPTION   (the account's profile, read by 0x26 and 0x35)
+// An account with no email in accounts.txt is asked for one (SID_SETEMAIL) when it enters chat.
 // Standard output shows each logon and join, and every chat line and command clients send.
 // Extend: one case per packet id in Bnet/Bnls/Sov, one case per script word in Main.
 using System;
@@ -40,13 +42,16 @@ static class Servers
     static readonly List<User> Users = new List<User>();
     static readonly Dictionary<string, HashSet<string>> Bans = new Dictionary<string, HashSet<string>>();
     static Dictionary<string, string> Accounts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+    static Dictionary<string, string> Emails = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+    static Dictionary<string, string> UserData = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase); // "account\key"
+    static readonly string[] ProfileKeys = { "profile\\sex", "profile\\location", "profile\\description" };
     static readonly Random Rnd = new Random();
     static Timer KeepAlive; // SID_NULL every minute, as the real service sends
 
     static void Main()
     {
         foreach (string l in File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "accounts.txt")))
-            if (!l.StartsWith("#") && l.Contains(" ")) Accounts[l.Split(' ')[0]] = l.Split(' ')[1];
+            if (!l.StartsWith("#") && l.Contains(" ")) { Accounts[l.Split(' ')[0]] = l.Split(' ')[1]; Emails[l.Split(' ')[0]] = (l + " ").Split(' ')[2]; }
         Listen(6112, Bnet);
         Listen(9367, Bnls);
         Listen(2190, Sov);
@@ -77,6 +82,10 @@ static class Servers
                     case "flags":
                         u.Flags = uint.Parse(w[2]);
                         foreach (User m in InChannel(u.Channel)) Ev(m, 0x09, u, Stat(u));
+                        break;
+                    case "profile":
+                        string[] f = w[2].Trim().Split('|');
+                        for (int i = 0; i < 3; i++) UserData[w[1] + "\\" + ProfileKeys[i]] = f[i];
                         break;
                 }
             }
@@ -159,6 +168,12 @@ static class Servers
     {
         string b = name.TrimStart('*').Split('@')[0];
         return Users.FirstOrDefault(u => u.Name.Split('@')[0].Equals(b, StringComparison.OrdinalIgnoreCase));
+    }
+
+    static string Data(string name, string key)
+    {
+        string v;
+        return UserData.TryGetValue(name.TrimStart('*').Split('@')[0] + "\\" + key, out v) ? v : "";
     }
 
     static List<User> InChannel(string ch) { return Users.Where(u => u.Channel != null && u.Channel == ch).ToList(); }
@@ -251,6 +266,26 @@ static class Servers
                     Users.Add(c.U);
                     Send(c, 0x0A, Pack(c.U.Name, Stat(c.U), c.Account));
                     Console.WriteLine("LOGON " + c.U.Name);
+                    if (Emails[c.Account] == "") Send(c, 0x59, new byte[0]);
+                    break;
+                case 0x26: // SID_READUSERDATA: each account's value of each key
+                    uint na = p.ReadUInt32(), nk = p.ReadUInt32(), rid = p.ReadUInt32();
+                    string[] accts = Enumerable.Range(0, (int)na).Select(i => Str(p)).ToArray(), keys = Enumerable.Range(0, (int)nk).Select(i => Str(p)).ToArray();
+                    Send(c, 0x26, Pack(new object[] { na, nk, rid }.Concat(accts.SelectMany(a => keys.Select(k => Data(a, k)))).ToArray()));
+                    break;
+                case 0x27: // SID_WRITEUSERDATA: kept for the logged-on account only
+                    uint wa = p.ReadUInt32(), wk = p.ReadUInt32();
+                    string[] waccts = Enumerable.Range(0, (int)wa).Select(i => Str(p)).ToArray(), wkeys = Enumerable.Range(0, (int)wk).Select(i => Str(p)).ToArray();
+                    foreach (string a in waccts) foreach (string k in wkeys) { string v = Str(p); if (a.Equals(c.Account, StringComparison.OrdinalIgnoreCase)) UserData[a + "\\" + k] = v; }
+                    break;
+                case 0x35: // SID_PROFILE: cookie, success, description, location, no clan
+                    uint pc = p.ReadUInt32();
+                    string pn = Str(p);
+                    Send(c, 0x35, Pack(pc, new byte[] { 0 }, Data(pn, "profile\\description"), Data(pn, "profile\\location"), 0u));
+                    break;
+                case 0x59: // SID_SETEMAIL
+                    Emails[c.Account] = Str(p);
+                    Console.WriteLine("EMAIL " + c.Account + " " + Emails[c.Account]);
                     break;
                 case 0x0C: // SID_JOINCHANNEL
                     p.ReadUInt32();
