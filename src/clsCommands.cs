@@ -1599,13 +1599,14 @@ namespace Destiny
 				return true;
 			}
 			
-			// The four fields set here must be in place before 0x35 is sent, because the response
+			// The fields set here must be in place before 0x35 is sent, because the response
 			// handler reads them when the reply comes in. GetProfileEdit false marks this as a
-			// read of the profile, not an edit.
+			// read of the profile, not an edit. The caller and input type are shared with shamans.
 			Connection.Parse.WAR3GetUserInfo = true;
+			Connection.Parse.WAR3Username = Username;
+			Connection.Parse.WAR3InputType = inputtype;
 			// Clan and profile lookups take the bare account name, so any "@realm" suffix is cut
 			// off. "name@realm" becomes "name".
-			Connection.Parse.WAR3Username = Params[1].Split('@')[0];
 			Connection.Parse.GetProfileUsername = Params[1].Split('@')[0];
 			Connection.Parse.GetProfileEdit = false;
 

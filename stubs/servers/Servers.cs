@@ -6,6 +6,8 @@
 // Standard input scripts users (names get "@USWest" when they have none):
 //   join NAME CHANNEL [PRODUCT]   leave NAME   talk NAME TEXT   emote NAME TEXT
 //   whisper NAME TO TEXT          flags NAME FLAGS
+//   invite NAME TO TAG CLAN       NAME invites TO to clan TAG, or to create it (0x72) if new
+// Clans live in memory: WLF "Wolves" has Alice (4, chieftain), Carol (3, shaman), Dave (1, peon).
 // Standard output shows each logon and join, and every chat line and command clients send.
 // Extend: one case per packet id in Bnet/Bnls/Sov, one case per script word in Main.
 using System;
@@ -25,6 +27,12 @@ class User
     public HashSet<string> Squelched = new HashSet<string>();
 }
 
+class Clan
+{
+    public string Tag, Name;
+    public Dictionary<string, int> Members = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase); // account, rank 0-4
+}
+
 class Client
 {
     public Stream S;
@@ -41,6 +49,7 @@ static class Servers
     static readonly Dictionary<string, HashSet<string>> Bans = new Dictionary<string, HashSet<string>>();
     static Dictionary<string, string> Accounts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
     static readonly Random Rnd = new Random();
+    static readonly List<Clan> Clans = new List<Clan> { new Clan { Tag = "WLF", Name = "Wolves", Members = { { "Alice", 4 }, { "Carol", 3 }, { "Dave", 1 } } } };
     static Timer KeepAlive; // SID_NULL every minute, as the real service sends
 
     static void Main()
@@ -77,6 +86,12 @@ static class Servers
                     case "flags":
                         u.Flags = uint.Parse(w[2]);
                         foreach (User m in InChannel(u.Channel)) Ev(m, 0x09, u, Stat(u));
+                        break;
+                    case "invite":
+                        string[] v = w[2].Trim().Split(new[] { ' ' }, 3);
+                        Clan k = Clans.FirstOrDefault(x => x.Tag == v[1]);
+                        if (k == null) Clans.Add(new Clan { Tag = v[1], Name = v[2], Members = { { w[1], 4 } } });
+                        Send(Find(v[0]).C, k == null ? 0x72 : 0x79, Pack(1u, TagB(v[1]), v[2], w[1], k == null ? new byte[] { 1 } : new byte[0], k == null ? v[0] : ""));
                         break;
                 }
             }
@@ -160,6 +175,10 @@ static class Servers
         string b = name.TrimStart('*').Split('@')[0];
         return Users.FirstOrDefault(u => u.Name.Split('@')[0].Equals(b, StringComparison.OrdinalIgnoreCase));
     }
+
+    static Clan ClanOf(string name) { return Clans.FirstOrDefault(k => k.Members.ContainsKey(name.Split('@')[0])); }
+
+    static byte[] TagB(string tag) { return E.GetBytes(new string(tag.Reverse().ToArray()).PadRight(4, '\0')); } // a DWORD, reversed like a product
 
     static List<User> InChannel(string ch) { return Users.Where(u => u.Channel != null && u.Channel == ch).ToList(); }
 
@@ -258,6 +277,38 @@ static class Servers
                     break;
                 case 0x0E: // SID_CHATCOMMAND
                     if (c.U != null) Command(c.U, Str(p));
+                    break;
+                case 0x35: // SID_PROFILE: cookie, status (0 found), description, location, clan tag
+                    uint pc = p.ReadUInt32(); string pn = Str(p);
+                    Clan pk = ClanOf(pn);
+                    Send(c, 0x35, Accounts.ContainsKey(pn) || pk != null ? Pack(pc, new byte[1], "", "", pk == null ? new byte[4] : TagB(pk.Tag)) : Pack(pc, new byte[] { 1 }));
+                    break;
+                case 0x72: case 0x79: // clan (creation) invitation answer: 6 accepts
+                    p.ReadUInt32();
+                    string tag = new string(E.GetString(p.ReadBytes(4)).Reverse().ToArray()).Trim('\0');
+                    Str(p);
+                    if (p.ReadByte() != 6 || !Clans.Any(x => x.Tag == tag)) break;
+                    foreach (Clan x in Clans) x.Members.Remove(c.Account); // one clan a user
+                    Clans.First(x => x.Tag == tag).Members[c.Account] = 0;
+                    Console.WriteLine("CLANJOIN " + c.Account + " " + tag);
+                    break;
+                case 0x77: // SID_CLANINVITATION: success when the user is online, else 8 (not found)
+                    uint ic = p.ReadUInt32();
+                    Send(c, 0x77, Pack(ic, new byte[] { (byte)(Find(Str(p)) != null ? 0 : 8) }));
+                    break;
+                case 0x7A: // SID_CLANRANKCHANGE: a shaman or chieftain sets a lower member to 1-3
+                    uint rc = p.ReadUInt32(); string rn = Str(p); byte rank = p.ReadByte();
+                    Clan rk = ClanOf(c.Account);
+                    int mine = rk == null ? 0 : rk.Members[c.Account];
+                    byte rr = (byte)(mine < 3 ? 7 : !rk.Members.ContainsKey(rn) ? 1 : rank < 1 || rank > 3 || rk.Members[rn] >= mine ? 8 : 0);
+                    if (rr == 0) rk.Members[rn] = rank;
+                    Send(c, 0x7A, Pack(rc, new byte[] { rr }));
+                    break;
+                case 0x7D: // SID_CLANMEMBERLIST: name, rank, online, location of each member
+                    Clan mk = ClanOf(c.Account);
+                    List<object> list = new List<object> { p.ReadUInt32(), new byte[] { (byte)(mk == null ? 0 : mk.Members.Count) } };
+                    if (mk != null) foreach (var m in mk.Members) list.AddRange(new object[] { m.Key, new byte[] { (byte)m.Value, (byte)(Find(m.Key) != null ? 1 : 0) }, "" });
+                    Send(c, 0x7D, Pack(list.ToArray()));
                     break;
             }
         }
