@@ -142,7 +142,7 @@ namespace Destiny {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Invalid rank: use 0 to 4.")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Invalid rank: use peon, grunt or shaman (1 to 3).")]
         public string InvalidRank {
             get {
                 return ((string)(this["InvalidRank"]));
