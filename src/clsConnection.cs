@@ -114,12 +114,12 @@ namespace Destiny
                 BotVariables = new clsBotVariables();
                 Commands = new clsCommands(this);
 
-                BNET_ConnectCallback = new AsyncCallback(BNETConnected);
-                BNLS_ConnectCallback = new AsyncCallback(BNLSConnected);
-                SOV_ConnectCallback = new AsyncCallback(SOVConnected);
-                BNET_DataCallback = new AsyncCallback(BNETDataArrival);
-                BNLS_DataCallback = new AsyncCallback(BNLSDataArrival);
-                SOV_DataCallback = new AsyncCallback(SOVDataArrival);
+                BNET_ConnectCallback = OnFormThread(new AsyncCallback(BNETConnected));
+                BNLS_ConnectCallback = OnFormThread(new AsyncCallback(BNLSConnected));
+                SOV_ConnectCallback = OnFormThread(new AsyncCallback(SOVConnected));
+                BNET_DataCallback = OnFormThread(new AsyncCallback(BNETDataArrival));
+                BNLS_DataCallback = OnFormThread(new AsyncCallback(BNLSDataArrival));
+                SOV_DataCallback = OnFormThread(new AsyncCallback(SOVDataArrival));
 
                 sckBNET = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 sckBNLS = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -243,6 +243,24 @@ namespace Destiny
                 GC.Collect();
             }
 		}
+
+        /// <summary>
+        /// Socket callbacks arrive on pool threads, but the events they raise change the form's
+        /// controls, which are only safe on the form's thread (under Mono, drawing from two threads
+        /// corrupts the lists and can crash): each callback is run there, in order. A form that is
+        /// gone takes no more callbacks.
+        /// </summary>
+        AsyncCallback OnFormThread(AsyncCallback Callback)
+        {
+            return delegate(IAsyncResult asyn)
+            {
+                try
+                {
+                    frmmain.BeginInvoke(Callback, asyn);
+                }
+                catch (Exception ex) { }
+            };
+        }
 
         #endregion //Connection
 		

@@ -89,6 +89,7 @@ namespace Destiny
 		public clsDatabase Database;
 		public clsUserTracker UserTracker;
 		public bool DebugMode = false;
+		static bool Exiting = false;
 
 		clsFunctions Functions = new clsFunctions(null);
 		/// <summary>
@@ -867,8 +868,12 @@ namespace Destiny
 		/// </summary>
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
+			// Application.Exit closes each form through here again: let those closes through
+			// rather than exiting again (under Mono that recursed until the stack overflowed).
+			if (Exiting) return;
 			e.Cancel = true;
 			if ((this.mnuProfiles.DropDownItems.Count > 1) && MessageBox.Show(null, "More than one profile is open. Close?", "Forsaken Ops", MessageBoxButtons.YesNo) == DialogResult.No) return;
+			Exiting = true;
 			Application.Exit();
 			base.OnClosing(e);
 		}

@@ -201,6 +201,35 @@ namespace Destiny.Tests
         }
 
         [Fact]
+        public void Moderation_PingBanAndLockdown_CountedInTheBanLabel()
+        {
+            using (StubServers servers = new StubServers())
+            {
+                frmMain form = LoggedOn(servers);
+                Action functions = () => typeof(frmMain).GetMethod("timFunctions_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, null });
+                try
+                {
+                    TestUtil.Pump(() => false, 800);
+                    form.Settings.PingBan = ">20";
+                    functions();
+                    Assert.True(servers.Wait("Bot@USWest: /ban Alice@USWest Ping"));
+                    Assert.True(TestUtil.Pump(() => TestUtil.Field<Label>(form, "lblAMDetected").Text == "Ban Count: 1"));
+
+                    form.Settings.PingBan = "";
+                    servers.Script("join Carol Home");
+                    Assert.True(TestUtil.Pump(() => form.Connection.BotVariables.Channel_Users.Contains("Carol@USWest")));
+                    TestUtil.Pump(() => false, 800);
+                    form.Settings.Lockdown = true;
+                    functions();
+                    Assert.True(servers.Wait("Bot@USWest: /ban Carol@USWest Lockdown"));
+                    Assert.True(TestUtil.Pump(() => TestUtil.Field<Label>(form, "lblAMDetected").Text == "Ban Count: 2"));
+                    Assert.False(servers.Wait("Bot@USWest: /ban Bot@USWest", 100));
+                }
+                finally { Click(form, "mnuDisconnect"); form.Dispose(); }
+            }
+        }
+
+        [Fact]
         public void ChannelCommands_SayWhisperGiveopsJoinHomeAccess()
         {
             using (StubServers servers = new StubServers())

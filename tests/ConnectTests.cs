@@ -96,6 +96,7 @@ namespace Destiny.Tests
         [InlineData("Client=W3XP", "Password=wrong", "(BNET) [Logon] Logon failed due to an invalid username or password.")]
         [InlineData("Client=WAR3", "Username=Nobody", "(BNET) [Logon] Logon failed due to an invalid username or password.")]
         [InlineData("Client=WAR3", "CDKey=", "(BNET) [Key Check] CDKey is bad.")]
+        [InlineData("Client=XXXX", "CDKey=1", "Invalid client selected.")]
         public void Logon_OldAndNewPaths_AndTheirFailures(string client, string setting, string failure)
         {
             TestUtil.NewWorkDir();

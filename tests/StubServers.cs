@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Destiny.Tests
@@ -58,16 +59,19 @@ namespace Destiny.Tests
 
         /// <summary>
         /// Waits for the logon and the home channel. The queue wait that the logon inflates (about
-        /// 35 s) would hold up the test: the logon is awaited without pumping and the inflated
-        /// counts taken back.
+        /// 35 s) would hold up the test: it is held off until the logon, and the inflated counts
+        /// are taken back.
         /// </summary>
         public static bool LoggedOn(frmMain form)
         {
-            for (int i = 0; i < 500 && (form.Connection == null || !form.Connection.Connected); i++) System.Threading.Thread.Sleep(10);
-            if (form.Connection == null) return false;
+            FieldInfo queueing = typeof(clsConnection).GetField("Queueing", BindingFlags.NonPublic | BindingFlags.Instance);
+            Func<bool> hold = () => { if (form.Connection != null) queueing.SetValue(form.Connection, true); return form.Connection != null && form.Connection.Connected; };
+            hold();
+            if (!TestUtil.Pump(hold, 10000)) return false;
             form.Connection.QueueSentLines = form.Connection.QueueSentSize = 0;
             form.Connection.AdaptiveQueueMultiplier = 1;
-            return TestUtil.Pump(() => form.lblChannel.Text.StartsWith("Home ("));
+            queueing.SetValue(form.Connection, false);
+            return TestUtil.Pump(() => form.lblChannel.Text.StartsWith("Home (") && !form.lblChannel.Text.EndsWith("(0)"));
         }
     }
 }

@@ -18,7 +18,7 @@ RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.cons
 OUT=tests/bin/Debug/net48
 rm -f "$OUT/results.xml"
 set +e
-mono "$RUNNER" "$OUT/Destiny.Tests.dll" -noappdomain -parallel none -xml "$OUT/results.xml" "$@" 9>&-
+timeout 1500 mono "$RUNNER" "$OUT/Destiny.Tests.dll" -noappdomain -parallel none -xml "$OUT/results.xml" "$@" 9>&-
 RC=$?
 pkill -f 'net48/../../../../bin/stubs/servers/Servers.exe' || true
 python3 - "$OUT/results.xml" <<'PY'
