@@ -6,7 +6,12 @@
 // Standard input scripts users (names get "@USWest" when they have none):
 //   join NAME CHANNEL [PRODUCT]   leave NAME   talk NAME TEXT   emote NAME TEXT
 //   whisper NAME TO TEXT          flags NAME FLAGS
+//   broadcast TEXT                sov command NAME TEXT (NAME has the bots in its channel run TEXT)
+//   drop NAME (closes a client's link)
+// "sov " before any word scripts the side network's users instead (names get no realm).
 // Standard output shows each logon and join, and every chat line and command clients send.
+// SOV: 0x10 logon, 0x21 chat login (an account here, password undoing Encode), 0x30 chat as
+// SID_CHATCOMMAND, chat events as SID_CHATEVENT's without its 12 bytes; 0x01, 0x50, 0x60 printed.
 // Extend: one case per packet id in Bnet/Bnls/Sov, one case per script word in Main.
 using System;
 using System.Collections.Generic;
@@ -22,6 +27,7 @@ class User
     public string Name, Product = "STAR", Channel, Heir;
     public uint Flags, Ping = 25;
     public Client C; // null for a scripted user
+    public bool Sov; // a user of the side network
     public HashSet<string> Squelched = new HashSet<string>();
 }
 
@@ -55,14 +61,15 @@ static class Servers
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            string[] w = (line.Trim() + "  ").Split(new[] { ' ' }, 3);
+            bool sov = line.StartsWith("sov ");
+            string[] w = ((sov ? line.Substring(4) : line).Trim() + "  ").Split(new[] { ' ' }, 3);
             lock (L) try
             {
-                User u = Find(w[1]);
+                User u = Find(w[1], sov);
                 switch (w[0])
                 {
                     case "join":
-                        if (u == null) { u = new User { Name = Realm(w[1]) }; Users.Add(u); }
+                        if (u == null) { u = new User { Name = sov ? w[1] : Realm(w[1]), Sov = sov }; Users.Add(u); }
                         string[] a = (w[2].Trim() + " ").Split(' ');
                         if (a[1] != "") u.Product = a[1];
                         Join(u, a[0]);
@@ -72,12 +79,15 @@ static class Servers
                     case "emote": ToChannel(u, 0x17, w[2].Trim(), true); break;
                     case "whisper":
                         string[] t = w[2].Split(new[] { ' ' }, 2);
-                        Ev(Find(t[0]), 0x04, u, t[1].Trim());
+                        Ev(Find(t[0], sov), 0x04, u, t[1].Trim());
                         break;
                     case "flags":
                         u.Flags = uint.Parse(w[2]);
-                        foreach (User m in InChannel(u.Channel)) Ev(m, 0x09, u, Stat(u));
+                        foreach (User m in InChannel(u.Channel, sov)) Ev(m, 0x09, u, Stat(u));
                         break;
+                    case "broadcast": foreach (User m in Users.Where(x => x.Sov == sov)) Ev(m, 0x06, null, (w[1] + " " + w[2]).Trim()); break;
+                    case "command": ToChannel(u, 0x30, w[2].Trim(), false); break;
+                    case "drop": u.C.S.Close(); break;
                 }
             }
             catch (Exception e) { Console.WriteLine("error: " + e.Message); }
@@ -153,15 +163,15 @@ static class Servers
 
     static string Realm(string name) { return name.Contains("@") ? name : name + "@USWest"; }
 
-    static string Stat(User u) { return new string(u.Product.Reverse().ToArray()); }
+    static string Stat(User u) { return u.Sov ? u.Product : new string(u.Product.Reverse().ToArray()); }
 
-    static User Find(string name)
+    static User Find(string name, bool sov = false)
     {
         string b = name.TrimStart('*').Split('@')[0];
-        return Users.FirstOrDefault(u => u.Name.Split('@')[0].Equals(b, StringComparison.OrdinalIgnoreCase));
+        return Users.FirstOrDefault(u => u.Sov == sov && u.Name.Split('@')[0].Equals(b, StringComparison.OrdinalIgnoreCase));
     }
 
-    static List<User> InChannel(string ch) { return Users.Where(u => u.Channel != null && u.Channel == ch).ToList(); }
+    static List<User> InChannel(string ch, bool sov = false) { return Users.Where(u => u.Sov == sov && u.Channel != null && u.Channel == ch).ToList(); }
 
     /// <summary>SID_CHATEVENT to one user; the flags and ping are the subject's (for info, the reader's).</summary>
     static void Ev(User to, uint eid, User about, string text)
@@ -170,29 +180,29 @@ static class Servers
         if (about != null && to.Squelched.Contains(about.Name) && (eid == 0x04 || eid == 0x05 || eid == 0x17)) return;
         User a = about ?? to;
         uint flags = a.Flags | (about != null && to.Squelched.Contains(about.Name) ? 0x20u : 0);
-        Send(to.C, 0x0F, Pack(eid, flags, a.Ping, 0u, 0u, 0u, about == null ? "" : about.Name, text));
+        Send(to.C, 0x0F, Pack(eid, flags, a.Ping, new byte[to.Sov ? 0 : 12], about == null ? "" : about.Name, text));
     }
 
     static void ToChannel(User from, uint eid, string text, bool self)
     {
-        foreach (User m in InChannel(from.Channel)) if (self || m != from) Ev(m, eid, from, text);
+        foreach (User m in InChannel(from.Channel, from.Sov)) if (self || m != from) Ev(m, eid, from, text);
     }
 
     static void Join(User u, string ch)
     {
         if (Bans.ContainsKey(ch) && Bans[ch].Contains(u.Name.ToLower())) { Ev(u, 0x13, null, "You are banned from that channel."); return; }
         Leave(u);
-        u.Flags = InChannel(ch).Count == 0 ? u.Flags | 2 : u.Flags & ~2u;
+        u.Flags = InChannel(ch, u.Sov).Count == 0 ? u.Flags | 2 : u.Flags & ~2u;
         u.Channel = ch;
         Ev(u, 0x07, u, ch);
-        foreach (User m in InChannel(ch)) { Ev(u, 0x01, m, Stat(m)); if (m != u) Ev(m, 0x02, u, Stat(u)); }
+        foreach (User m in InChannel(ch, u.Sov)) { Ev(u, 0x01, m, Stat(m)); if (m != u) Ev(m, 0x02, u, Stat(u)); }
         Console.WriteLine("JOIN " + u.Name + " " + ch);
     }
 
     static void Leave(User u)
     {
         if (u == null || u.Channel == null) return;
-        foreach (User m in InChannel(u.Channel)) if (m != u) Ev(m, 0x03, u, "");
+        foreach (User m in InChannel(u.Channel, u.Sov)) if (m != u) Ev(m, 0x03, u, "");
         u.Channel = null;
     }
 
@@ -269,7 +279,7 @@ static class Servers
         if (!text.StartsWith("/")) { ToChannel(u, 0x05, text, false); return; }
         string[] w = (text + "  ").Split(new[] { ' ' }, 3);
         string cmd = w[0].ToLower(), rest = w[2].Trim();
-        User t = Find(w[1]);
+        User t = Find(w[1], u.Sov);
         bool op = (u.Flags & 2) != 0, here = t != null && t.Channel == u.Channel;
         switch (cmd)
         {
@@ -367,13 +377,41 @@ static class Servers
     {
         r.ReadByte();
         int id = r.ReadByte();
-        r.ReadBytes(r.ReadUInt16() - 4);
+        BinaryReader p = new BinaryReader(new MemoryStream(r.ReadBytes(r.ReadUInt16() - 4)), E);
+        lock (L)
         switch (id)
         {
             case 0x10: // logon: accepted, so the bot goes on to BNLS
                 Console.WriteLine("SOV logon");
                 Send(c, 0x10, Pack(1u));
                 break;
+            case 0x21: // chat login: account, Encode's digits (two of each character's three), its swaps
+                string name = Str(p);
+                bool ok = Accounts.ContainsKey(name) && Unswap(Str(p), Str(p)) == string.Concat(Accounts[name].Select(ch => ((int)ch).ToString("000").Substring(0, 2) + "0"));
+                Console.WriteLine("SOV LOGIN " + name + (ok ? "" : " refused"));
+                if (!ok) { Send(c, 0x21, Pack(0u, "Invalid account or password.")); break; }
+                c.U = new User { Name = name, C = c, Sov = true };
+                Users.Add(c.U);
+                Send(c, 0x21, Pack(1u, name));
+                break;
+            case 0x30: // chat: talk, /join, /w, /me as on Battle.net
+                if (c.U != null) Command(c.U, Str(p).TrimStart());
+                break;
+            case 0x01: Console.WriteLine("SOV 0x01 " + Str(p) + " " + p.ReadUInt32()); break;
+            case 0x50: Console.WriteLine("SOV 0x50 " + Str(p) + " " + Str(p)); break;
+            case 0x60: Console.WriteLine("SOV 0x60 " + p.ReadByte() + " " + Str(p)); break;
         }
+    }
+
+    /// <summary>Undoes the side network's password Encode, a protocol encoding: digits less 10, swaps back.</summary>
+    static string Unswap(string digits, string swaps)
+    {
+        char[] d = digits.Select(ch => (char)(ch - 10 + '0')).ToArray();
+        for (int i = swaps.Length - 2; i >= 0; i -= 2)
+        {
+            int a = swaps[i] - 50, b = swaps[i + 1] - 50;
+            char t = d[a]; d[a] = d[b]; d[b] = t;
+        }
+        return new string(d);
     }
 }
