@@ -543,10 +543,12 @@ namespace Destiny
 
         /// <summary>
         /// Always replaces the socket with a new one, because a closed Socket cannot connect again.
+        /// The chat login is sent again on it.
         /// </summary>
         public void ConnectSOV()
         {
             frmmain.AddChat(frmMain.AddChatType.Info, "(SOV) Connecting...", frmMain.AddChatColor.Info);
+            BotVariables.SOVChatConnected = false;
 
             try
             {
@@ -581,7 +583,7 @@ namespace Destiny
             try
             {
                 sckSOV.EndConnect(asyn);
-                sckSOV.BeginReceive(SOV_Buffer, 0, SOV_Buffer.Length, SocketFlags.None, SOV_DataCallback, null);
+                sckSOV.BeginReceive(SOV_Buffer, 0, SOV_Buffer.Length, SocketFlags.None, SOV_DataCallback, sckSOV);
 
                 packet.InsertNTString(Functions.Encrypt(Functions.UsernameSuffix(vUsername, null), true));
                 packet.InsertByte(1);
@@ -604,6 +606,10 @@ namespace Destiny
 
         public void SOVDataArrival(IAsyncResult asyn)
         {
+            // A receive on a socket since replaced (ConnectSOV, SOVDisconnected) ends when that
+            // socket is closed, which is no drop of the current one.
+            if (asyn.AsyncState != sckSOV) return;
+
             int rc = 0;
 
             try
@@ -663,14 +669,14 @@ namespace Destiny
             SOV_Buffer = new byte[1];
             try
             {
-                sckSOV.BeginReceive(SOV_Buffer, 0, SOV_Buffer.Length, SocketFlags.None, SOV_DataCallback, null);
+                sckSOV.BeginReceive(SOV_Buffer, 0, SOV_Buffer.Length, SocketFlags.None, SOV_DataCallback, sckSOV);
             }
             catch (Exception ex) { }
         }
 
         /// <summary>
-        /// Closes the SOV socket and clears its UI. It reconnects on a fresh socket only while
-        /// Connected is true.
+        /// Closes the SOV socket and clears its UI and chat login, so the login is sent again. It
+        /// reconnects on a fresh socket only while Connected is true.
         /// </summary>
         public void SOVDisconnected()
         {
@@ -684,6 +690,7 @@ namespace Destiny
             {
                 frmmain.lvSOVUsers.Items.Clear();
                 frmmain.lblSOVChannel.Text = "Offline";
+                BotVariables.SOVChatConnected = false;
                 
                 if (Connected == true)
                 {
