@@ -57,7 +57,7 @@ namespace Destiny.Tests
                     TestUtil.Field<ComboBox>(form, "cboText").Text = "hi Carol";
                     form.cboText_KeyPress(null, new KeyPressEventArgs('\r'));
                     Assert.True(servers.Wait("Bot: hi Carol"));
-                    Assert.Contains("(SOV) «Bot» hi Carol", TestUtil.Chat(form));
+                    Assert.True(Says(form, "(SOV) «Bot» hi Carol"));
                 }
                 finally { Close(form); }
             }
