@@ -146,14 +146,6 @@ namespace Destiny
             if (Parse == null)
                 return;
 
-            // Socket callbacks call this on pool threads, where a Forms timer never ticks, so the
-            // close runs on the form's thread.
-            if (frmmain.InvokeRequired)
-            {
-                frmmain.BeginInvoke(new MethodInvoker(delegate { Close(Unload, Seconds, ForceDisconnect); }));
-                return;
-            }
-
             if (!Connected && !RegisteringEmail && !ForceDisconnect)
                 return;
 
