@@ -14,7 +14,7 @@ dotnet build tests/Destiny.Tests.csproj -nologo -v q -clp:ErrorsOnly 9>&-
 bash stubs/winamp/build.sh 9>&-
 dotnet build stubs/servers/Servers.csproj -nologo -v q -clp:ErrorsOnly -o bin/stubs/servers 9>&-
 export MONO_IOMAP=all LD_LIBRARY_PATH="$PWD/bin/stubs"
-RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+RUNNER="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 OUT=tests/bin/Debug/net48
 rm -f "$OUT/results.xml"
 set +e
