@@ -40,9 +40,7 @@ namespace Destiny.Tests
             Assert.True(Says(form, "Alice@USWest [25] has joined the channel"));
             if (!paced)
             {
-                form.Connection.QueueMaxLines = 1000;
-                form.Connection.QueueMaxSize = 100000;
-                typeof(clsConnection).GetField("Queueing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form.Connection, true);
+                TestUtil.Unpaced(form.Connection);
             }
             return form;
         }

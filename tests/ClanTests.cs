@@ -33,9 +33,7 @@ namespace Destiny.Tests
                     Assert.True(StubServers.LoggedOn(form));
                     form.Database.Add("Alice@USWest", 100);
                     // The send budget is opened and the pacing wait held off, so answers go at once.
-                    form.Connection.QueueMaxLines = 1000;
-                    form.Connection.QueueMaxSize = 100000;
-                    typeof(clsConnection).GetField("Queueing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form.Connection, true);
+                    TestUtil.Unpaced(form.Connection);
                     test(form, servers);
                 }
                 finally

@@ -16,9 +16,7 @@ namespace Destiny.Tests
             TestUtil.NewWorkDir();
             frmMain form = TestUtil.StartMain();
             form.Connection = new clsConnection(form);
-            form.Connection.QueueMaxLines = 1000;
-            form.Connection.QueueMaxSize = 100000;
-            typeof(clsConnection).GetField("Queueing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form.Connection, true);
+            TestUtil.Unpaced(form.Connection);
             form.Connection.BotVariables.Flags = 2;
             form.Connection.BotVariables.DisplayUsername = "Bot";
             form.Database.Add("Bob@USWest", 100);

@@ -36,6 +36,16 @@ namespace Destiny.Tests
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
+        /// <summary>
+        /// Opens the send budget and holds off the pacing wait, so every line goes out at once.
+        /// </summary>
+        public static void Unpaced(clsConnection connection)
+        {
+            connection.QueueMaxLines = 1000;
+            connection.QueueMaxSize = 100000;
+            typeof(clsConnection).GetField("Queueing", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connection, true);
+        }
+
         public static string Chat(frmMain form)
         {
             return Field<RichTextBox>(form, "txtChat").Text;
