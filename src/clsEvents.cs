@@ -200,27 +200,7 @@ namespace Destiny
             int UserIndex = Connection.Functions.GetIconIndex(Username, Product, Flags, Ping, Message);
 
             NewUser.ImageIndex = UserIndex;
-            // Icon indexes 0 to 5 go to the top of both the list view and the parallel lists, so
-            // the two stay in the same order.
-            if (UserIndex <= 5)
-            {
-                Connection.frmmain.lvUsers.Items.Insert(0, NewUser);
-                Connection.BotVariables.Channel_Users.Insert(0, Suffixed);
-                Connection.BotVariables.Channel_Ping.Insert(0, Ping);
-                Connection.BotVariables.Channel_Flags.Insert(0, Flags);
-                Connection.BotVariables.Channel_LastActivity.Insert(0, (UInt32)Environment.TickCount);
-                Connection.BotVariables.Channel_UserFiltered.Insert(0, false);
-            }
-            else
-            {
-                Connection.frmmain.lvUsers.Items.Add(NewUser);
-                Connection.BotVariables.Channel_Users.Add(Suffixed);
-                Connection.BotVariables.Channel_Ping.Add(Ping);
-                Connection.BotVariables.Channel_Flags.Add(Flags);
-                Connection.BotVariables.Channel_LastActivity.Add((UInt32)Environment.TickCount);
-                Connection.BotVariables.Channel_UserFiltered.Add(false);
-            }
-            Connection.frmmain.lblChannel.Text = Connection.BotVariables.Channel + " (" + Connection.frmmain.lvUsers.Items.Count + ")";
+            AddChannelUser(NewUser, Suffixed, Ping, Flags, UserIndex);
 
             if (Connection.frmmain.Settings.Filtering == true)
             {
@@ -1028,25 +1008,7 @@ namespace Destiny
             if (Found == false)
             {
                 // Same placement as UserInChannel, in the list view and the five parallel lists.
-                if (IconIndex <= 5)
-                {
-                    Connection.frmmain.lvUsers.Items.Insert(0, NewUser);
-                    Connection.BotVariables.Channel_Users.Insert(0, Suffixed);
-                    Connection.BotVariables.Channel_Ping.Insert(0, Ping);
-                    Connection.BotVariables.Channel_Flags.Insert(0, Flags);
-                    Connection.BotVariables.Channel_LastActivity.Insert(0, (UInt32)Environment.TickCount);
-                    Connection.BotVariables.Channel_UserFiltered.Insert(0, false);
-                }
-                else
-                {
-                    Connection.frmmain.lvUsers.Items.Add(NewUser);
-                    Connection.BotVariables.Channel_Users.Add(Suffixed);
-                    Connection.BotVariables.Channel_Ping.Add(Ping);
-                    Connection.BotVariables.Channel_Flags.Add(Flags);
-                    Connection.BotVariables.Channel_LastActivity.Add((UInt32)Environment.TickCount);
-                    Connection.BotVariables.Channel_UserFiltered.Add(false);
-                }
-                Connection.frmmain.lblChannel.Text = Connection.BotVariables.Channel + " (" + Connection.frmmain.lvUsers.Items.Count + ")";
+                AddChannelUser(NewUser, Suffixed, Ping, Flags, IconIndex);
             }
 
             //If this flag updates us update our flags
@@ -1170,6 +1132,33 @@ namespace Destiny
         public void ChannelPrivate(string Message)
         {
             Connection.frmmain.AddChat(frmMain.AddChatType.ServerError, "(BNET) " + Message, frmMain.AddChatColor.ServerError);
+        }
+
+        /// <summary>
+        /// Icon indexes 0 to 5 go to the top of both the list view and the parallel lists, so
+        /// the two stay in the same order.
+        /// </summary>
+        private void AddChannelUser(ListViewItem NewUser, string Suffixed, long Ping, long Flags, int IconIndex)
+        {
+            if (IconIndex <= 5)
+            {
+                Connection.frmmain.lvUsers.Items.Insert(0, NewUser);
+                Connection.BotVariables.Channel_Users.Insert(0, Suffixed);
+                Connection.BotVariables.Channel_Ping.Insert(0, Ping);
+                Connection.BotVariables.Channel_Flags.Insert(0, Flags);
+                Connection.BotVariables.Channel_LastActivity.Insert(0, (UInt32)Environment.TickCount);
+                Connection.BotVariables.Channel_UserFiltered.Insert(0, false);
+            }
+            else
+            {
+                Connection.frmmain.lvUsers.Items.Add(NewUser);
+                Connection.BotVariables.Channel_Users.Add(Suffixed);
+                Connection.BotVariables.Channel_Ping.Add(Ping);
+                Connection.BotVariables.Channel_Flags.Add(Flags);
+                Connection.BotVariables.Channel_LastActivity.Add((UInt32)Environment.TickCount);
+                Connection.BotVariables.Channel_UserFiltered.Add(false);
+            }
+            Connection.frmmain.lblChannel.Text = Connection.BotVariables.Channel + " (" + Connection.frmmain.lvUsers.Items.Count + ")";
         }
 
         //Action flood tracking
