@@ -8,8 +8,10 @@ fi
 # The stand-in servers listen on the program's fixed ports: one test run at a time.
 exec 9>/tmp/destiny-tests.lock
 flock 9
-# Stand-ins left behind by an earlier test run that crashed would take the ports.
-pkill -f 'net48/../../../../bin/stubs/servers/Servers.exe' || true
+# The runner and what it starts (the stand-in servers, the media player) form one process group,
+# whose id is recorded here: one left behind by an earlier run that was stopped would take the ports.
+GROUP=/tmp/destiny-tests.group
+[ -s $GROUP ] && kill -9 -- -"$(cat $GROUP)" 2>/dev/null || true
 dotnet build tests/Destiny.Tests.csproj -nologo -v q -clp:ErrorsOnly 9>&-
 bash stubs/winamp/build.sh 9>&-
 dotnet build stubs/servers/Servers.csproj -nologo -v q -clp:ErrorsOnly -o bin/stubs/servers 9>&-
@@ -18,9 +20,22 @@ RUNNER="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 OUT=tests/bin/Debug/net48
 rm -f "$OUT/results.xml"
 set +e
-timeout 1500 mono "$RUNNER" "$OUT/Destiny.Tests.dll" -noappdomain -parallel none -xml "$OUT/results.xml" "$@" 9>&-
+setsid mono "$RUNNER" "$OUT/Destiny.Tests.dll" -noappdomain -parallel none -xml "$OUT/results.xml" "$@" > >(tee "$OUT/run.log" 9>&-) 2>&1 9>&- &
+RUNNING=$!
+echo $RUNNING > $GROUP
+# After a native crash Mono's crash reporter can hang: once its text is out, the run is ended
+# (red), as is a run that takes longer than 25 minutes.
+(for i in $(seq 1500); do
+  sleep 1
+  if grep -q 'Native Crash Reporting' "$OUT/run.log"; then sleep 5; echo "Mono crashed: the test run is stopped."; break; fi
+done; kill -9 -- -$RUNNING) 9>&- &
+WATCH=$!
+wait $RUNNING
 RC=$?
-pkill -f 'net48/../../../../bin/stubs/servers/Servers.exe' || true
+kill $WATCH 2>/dev/null
+kill -9 -- -$RUNNING 2>/dev/null
+rm -f $GROUP
+[ -f "$OUT/results.xml" ] || exit $(( RC ? RC : 1 ))
 python3 - "$OUT/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find('assembly')
