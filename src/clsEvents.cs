@@ -412,25 +412,7 @@ namespace Destiny
             int UserIndex = Connection.Functions.GetIconIndex(Username, Product, Flags, Ping, Message);
 
             NewUser.ImageIndex = UserIndex;
-            if (UserIndex <= 5)
-            {
-                Connection.frmmain.lvUsers.Items.Insert(0, NewUser);
-                Connection.BotVariables.Channel_Users.Insert(0, Suffixed);
-                Connection.BotVariables.Channel_Ping.Insert(0, Ping);
-                Connection.BotVariables.Channel_Flags.Insert(0, Flags);
-                Connection.BotVariables.Channel_LastActivity.Insert(0, CurrentTick);
-                Connection.BotVariables.Channel_UserFiltered.Insert(0, false);
-            }
-            else
-            {
-                Connection.frmmain.lvUsers.Items.Add(NewUser);
-                Connection.BotVariables.Channel_Users.Add(Suffixed);
-                Connection.BotVariables.Channel_Ping.Add(Ping);
-                Connection.BotVariables.Channel_Flags.Add(Flags);
-                Connection.BotVariables.Channel_LastActivity.Add(CurrentTick);
-                Connection.BotVariables.Channel_UserFiltered.Add(false);
-            }
-            Connection.frmmain.lblChannel.Text = Connection.BotVariables.Channel + " (" + Connection.frmmain.lvUsers.Items.Count + ")";
+            AddChannelUser(NewUser, Suffixed, Ping, Flags, UserIndex);
 
             if (Connection.frmmain.Settings.Filtering == true)
             {
