@@ -45,6 +45,11 @@ namespace Destiny
         bool DisplayOnly = false;
 
         bool Queueing = false;
+        /// <summary>
+        /// Pacing waits that pump messages, nested, over every profile. Under Mono, DoEvents takes
+        /// the quit message that Application.Exit posts, so an exit waits for the last one to end.
+        /// </summary>
+        public static int Waits = 0;
         int QueueIncrease = 0;
 
         int AdaptiveQueueCount = 0;
@@ -1232,11 +1237,14 @@ namespace Destiny
                     // so the main tick that called this is run from here. Queueing stops a
                     // re-entrant call from starting a second wait. The uint subtraction stays
                     // correct when TickCount wraps.
-                    while (((uint)System.Environment.TickCount - StartTick) < Delay)
+                    // An exit that began during the wait ends it.
+                    Waits++;
+                    while (((uint)System.Environment.TickCount - StartTick) < Delay && !frmMain.Exiting)
                     {
                         System.Windows.Forms.Application.DoEvents();
                         frmmain.timMain_Tick(null, null);
                     }
+                    Waits--;
                     
                     // Subtracts only the amounts captured before the wait. Lines sent by SendChat
                     // during DoEvents stay counted and are paid for by the next wait.
@@ -1244,6 +1252,7 @@ namespace Destiny
                     QueueSentSize -= Chars;
 
                     Queueing = false;
+                    if (Waits == 0 && frmMain.Exiting) System.Windows.Forms.Application.Exit();
                 }
 			}
 		}

@@ -89,7 +89,7 @@ namespace Destiny
 		public clsDatabase Database;
 		public clsUserTracker UserTracker;
 		public bool DebugMode = false;
-		static bool Exiting = false;
+		public static bool Exiting = false;
 
 		clsFunctions Functions = new clsFunctions(null);
 		/// <summary>
@@ -874,7 +874,9 @@ namespace Destiny
 			e.Cancel = true;
 			if ((this.mnuProfiles.DropDownItems.Count > 1) && MessageBox.Show(null, "More than one profile is open. Close?", "Forsaken Ops", MessageBoxButtons.YesNo) == DialogResult.No) return;
 			Exiting = true;
-			Application.Exit();
+			// Under Mono the DoEvents of a pacing wait would take the quit message that
+			// Application.Exit posts, and the program would stay: the last wait exits instead.
+			if (clsConnection.Waits == 0) Application.Exit();
 			base.OnClosing(e);
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -20,6 +21,32 @@ namespace Destiny.Tests
                 Assert.True(Directory.Exists(Path.Combine("Logs", "Main")));
             }
             finally { form.Dispose(); }
+        }
+
+        /// <summary>
+        /// The program in its own process, as start.sh runs it: a user's quit during the send wait
+        /// that the logon starts ends the process.
+        /// </summary>
+        [Fact]
+        public void Exit_QuitDuringTheSendWait_EndsTheProgram()
+        {
+            TestUtil.NewWorkDir();
+            using (StubServers servers = new StubServers())
+            {
+                StubServers.Ini("AutoConnect=True");
+                File.WriteAllText("Main - Users.txt", "Alice@USWest 100\n");
+                Process bot = Process.Start(new ProcessStartInfo("mono", "\"" + typeof(frmMain).Assembly.Location + "\"") { UseShellExecute = false });
+                try
+                {
+                    Assert.True(servers.Wait("JOIN Bot@USWest Home", 30000));
+                    servers.Script("join Alice Elsewhere");
+                    servers.Script("whisper Alice Bot !say x");
+                    Assert.True(servers.Wait("Bot@USWest: x"));
+                    servers.Script("whisper Alice Bot !quit");
+                    Assert.True(bot.WaitForExit(10000));
+                }
+                finally { if (!bot.HasExited) bot.Kill(); }
+            }
         }
     }
 }

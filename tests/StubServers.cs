@@ -47,11 +47,19 @@ namespace Destiny.Tests
 
         /// <summary>
         /// Writes Main.ini pointing every server at 127.0.0.1 with the stand-in's account Bot (extra
-        /// lines override), starts the form and connects as Main > Connect does.
+        /// lines override).
+        /// </summary>
+        public static void Ini(params string[] settings)
+        {
+            File.WriteAllLines("Main.ini", new[] { "Username=Bot", "Password=secret", "CDKey=1234567890123", "Client=WAR3", "HomeChannel=Home", "BNETServer=127.0.0.1", "BNLSServer=127.0.0.1", "SOVServer=127.0.0.1" }.Concat(settings));
+        }
+
+        /// <summary>
+        /// Writes Main.ini (Ini), starts the form and connects as Main > Connect does.
         /// </summary>
         public static frmMain Connect(params string[] settings)
         {
-            File.WriteAllLines("Main.ini", new[] { "Username=Bot", "Password=secret", "CDKey=1234567890123", "Client=WAR3", "HomeChannel=Home", "BNETServer=127.0.0.1", "BNLSServer=127.0.0.1", "SOVServer=127.0.0.1" }.Concat(settings));
+            Ini(settings);
             frmMain form = TestUtil.StartMain();
             TestUtil.Field<ToolStripMenuItem>(form, "mnuConnect").PerformClick();
             return form;
