@@ -11,14 +11,13 @@ namespace Destiny {
         /// other keys pass through.
         /// </summary>
         protected override void OnKeyPress(System.Windows.Forms.KeyPressEventArgs e) {
-            if (frmmain != null)
-                if (e.KeyChar == '\r') {
-                    frmmain.cboText_KeyPress(null, new KeyPressEventArgs('\r'));
-                    e.Handled = true;
-                }
-                else {
-                    base.OnKeyPress(e);
-                }
+            if (frmmain != null && e.KeyChar == '\r') {
+                frmmain.cboText_KeyPress(null, new KeyPressEventArgs('\r'));
+                e.Handled = true;
+            }
+            else {
+                base.OnKeyPress(e);
+            }
         }
     }
 }

@@ -55,10 +55,10 @@ namespace Destiny {
         /******************************************************************************/
         #region " DLL Function Imports "
             [DllImport("user32")]
-            private static extern ushort FindWindow(string lpClassName, string lpWindowName);
+            private static extern int FindWindow(string lpClassName, string lpWindowName);
 
             [DllImport("user32")]
-            private static extern ushort SendMessage(int hwnd, int wMsg, int wParam, int lParam);
+            private static extern int SendMessage(int hwnd, int wMsg, int wParam, int lParam);
 
             [DllImport("user32")]
             private static extern ushort GetWindowText(int hwnd, StringBuilder lpString, int nMaxCount);
@@ -109,7 +109,7 @@ namespace Destiny {
             ToggleAbout = 40041, // WINAMP_HELP_ABOUT
             ToggleAutoScroll = 40189, // IDC_AUTO
             ToggleAlwaysOnTop = 40019, // WINAMP_OPTIONS_ALWAYS_ON_TOP
-            ToggleWindowShade = 40042, // WINAMP_OPTIONS_WINDOWSHADE
+            ToggleWindowShade = 40064, // WINAMP_OPTIONS_WINDOWSHADE
             TogglePlayListWindowShade = 40266, // WINAMP_OPTIONS_PLEDIT
             ToggleDoublSize = 40165, // WINAMP_OPTIONS_DBLSIZE
             ToggleEQ = 40036, // WINAMP_OPTIONS_EQ
@@ -431,9 +431,8 @@ namespace Destiny {
                     CurrVol = LVol;
                 }
 
-                // Only the low byte of the left or mono word is returned: a word of 0xFFFF gives
-                // 255.
-                return (int)CurrVol & 0xFF;
+                // The high byte of the left or mono word is returned: a word of 0xFFFF gives 255.
+                return (int)CurrVol >> 8;
 
             }
 
@@ -830,6 +829,7 @@ namespace Destiny {
             i.WindowStyle = WindowStyle;
             p.StartInfo = i;
             p.Start();
+            p.Dispose();
         }
         #endregion
 

@@ -62,14 +62,14 @@ static int window_text(char *out, int size)
 	return snprintf(out, size, "%d. %s - Winamp", track, line);
 }
 
-unsigned short FindWindow(const char *class_name, const char *window_name)
+int FindWindow(const char *class_name, const char *window_name)
 {
 	char playlist[1024];
 	int track, status;
 	return class_name && strcmp(class_name, "Winamp v1.x") == 0 && read_state(playlist, &track, &status) ? 1 : 0;
 }
 
-unsigned short SendMessage(int hwnd, int msg, int wparam, int lparam)
+int SendMessage(int hwnd, int msg, int wparam, int lparam)
 {
 	char playlist[1024];
 	int track, status, count;
