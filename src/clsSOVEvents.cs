@@ -154,9 +154,10 @@ namespace Destiny
                 if (Connection.frmmain.lvSOVUsers.Items[i].Text == Username)
                 {
                     Connection.frmmain.lvSOVUsers.Items[i].ImageIndex = i2;
+                    Connection.frmmain.lvSOVUsers.Items[i].ToolTipText = z.ToolTipText;
                     // Inserting at 0 moves the old row down to i + 1, so that index is removed to
                     // leave one row for the user. A higher icon index only changes the icon and
-                    // keeps the row where it is.
+                    // tooltip and keeps the row where it is.
                     if (i2 <= 46)
                     {
                         Connection.frmmain.lvSOVUsers.Items.Insert(0, z);
