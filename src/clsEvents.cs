@@ -962,6 +962,9 @@ namespace Destiny
                     }
 
                     Connection.frmmain.lvUsers.Items[i].ImageIndex = IconIndex;
+                    Connection.frmmain.lvUsers.Items[i].ToolTipText = NewUser.ToolTipText;
+                    Connection.BotVariables.Channel_Flags[i] = Flags;
+                    Connection.BotVariables.Channel_Ping[i] = Ping;
 
                     //Sort admins to the top of the list
                     if (IconIndex <= 5)

@@ -142,6 +142,9 @@ namespace Destiny.Tests
                 c.BotVariables.Channel_LastActivity[0] = 0u;
                 c.Events.UserEmote("op", 2, 0, "waves");
                 Assert.NotEqual(0u, (uint)c.BotVariables.Channel_LastActivity[0]);
+                // A de-op changes the icon and the stored flags, which the safe check reads.
+                c.Events.FlagsUpdate("op", "", 0, "STAR", 0);
+                Assert.Equal(0L, (long)c.BotVariables.Channel_Flags[0]);
             }
             finally { form.Dispose(); }
         }
