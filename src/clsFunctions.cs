@@ -2335,10 +2335,9 @@ namespace Destiny
 							break;
 						case "allcommands":
 						case "allcmds":
-							// allcommands lists commands as if for value 10000. DB is not reset,
-							// so later commands in the same line also see 10000.
-							DB = 10000;
-							Trigger_Boolean = Connection.Commands.Commands_Command(Username, DB, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
+							// allcommands lists commands as if for value 10000; later commands in
+							// the same line keep the caller's own value.
+							Trigger_Boolean = Connection.Commands.Commands_Command(Username, 10000, Commands_CM[i], Commands_SP, Connection.Commands.Trigger_Character, DoubleTrigger, inputtype);
 							break;
 						case "commands":
 						case "cmds":

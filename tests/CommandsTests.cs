@@ -52,6 +52,20 @@ namespace Destiny.Tests
         }
 
         [Fact]
+        public void AllCommands_ListsEveryWord_ButTheRestOfTheLineKeepsTheCallersLevel()
+        {
+            frmMain form = Start();
+            try
+            {
+                Assert.True(Run(form, "Joe@USWest", "!allcmds; ban Eve@USWest; add Eve@USWest 50"));
+                Assert.True(Says(form, "«Bot» Commands: about, accept, access,"));
+                Assert.DoesNotContain("/ban Eve", TestUtil.Chat(form));
+                Assert.Equal(0, form.Database.Database("Eve@USWest", false));
+            }
+            finally { form.Dispose(); }
+        }
+
+        [Fact]
         public void Status_ReportsTheTogglesAndFloodDetection()
         {
             frmMain form = Start();
