@@ -880,7 +880,7 @@ namespace Destiny
 				}
 				
 				// See if the message was mimicked [with a 3 second threshold]						
-				for (int i = 1; i < AMT_Messages.Count; i++)
+				for (int i = 0; i < AMT_Messages.Count; i++)
 				{
 					if (((string) AMT_Messages[i]) == Message)
 					{
