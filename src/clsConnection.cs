@@ -497,9 +497,9 @@ namespace Destiny
 			
                 int iPacketLength;
 
-                // Needs more than 4 chars before reading a length. A packet exactly 4 long waits
-                // until more data arrives.
-                while (sBNETBuffer.Length > 4)
+                // Needs the 4-char header before reading a length; a header-only packet is taken
+                // at once.
+                while (sBNETBuffer.Length >= 4)
                 {
                     iPacketLength = Functions.IntFromWORD(sBNETBuffer.Substring(2, 2));
 
