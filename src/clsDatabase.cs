@@ -54,13 +54,18 @@ namespace Destiny
                     return;
                 }
 
+                // A line whose access is not a number is skipped; the lines after it still load.
+                int Access;
+                if (!int.TryParse(temp[1], out Access))
+                    continue;
+
                 // Access read from the file is capped at 100. Values set through Update are not
                 // capped.
-                if (Convert.ToInt32(temp[1]) > 100)
-                    temp[1] = "100";
+                if (Access > 100)
+                    Access = 100;
 
                 DB_Users.Add(temp[0]);
-                DB_Access.Add(Convert.ToInt32(temp[1]));
+                DB_Access.Add(Access);
             }
             Reader.Close();
         }
@@ -242,8 +247,9 @@ namespace Destiny
 		}
 
 		/// <summary>
-		/// Builds a regex in which each character other than * becomes a one-character class and
-		/// each * becomes ".*". The match ignores case. For example, "bob*" becomes "^[b][o][b].*".
+		/// Builds a regex in which each character other than * becomes a one-character class, escaped
+		/// so that \ and ^ stand for themselves, and each * becomes ".*". The match ignores case. For
+		/// example, "bob*" becomes "^[b][o][b].*".
 		/// </summary>
 		bool Like(string StringToCompare, string Pattern)
 		{
@@ -254,7 +260,7 @@ namespace Destiny
 				if (Pattern.Substring(i, 1) != "*")
 				{
 					RegString += "[";
-					RegString += Pattern.Substring(i, 1);
+					RegString += Regex.Escape(Pattern.Substring(i, 1));
 					RegString += "]";
 				}
 				else

@@ -52,6 +52,21 @@ namespace Destiny.Tests
         }
 
         [Fact]
+        public void Access_PatternsAndStoredNamesWithACaretOrBackslash_MatchThemselves()
+        {
+            frmMain form = Start();
+            try
+            {
+                form.Database.Add("Ann^@USWest", 20);
+                form.Database.Add("Kay\\@USWest", 30);
+                Assert.True(Run(form, Console, "/access ann^*"));
+                Assert.True(Says(form, "Users found: Ann^@USWest (20)"));
+                Assert.Equal(30, form.Database.DatabaseMatch("Kay\\@USWest"));
+            }
+            finally { form.Dispose(); }
+        }
+
+        [Fact]
         public void Status_ReportsTheTogglesAndFloodDetection()
         {
             frmMain form = Start();
