@@ -60,7 +60,8 @@ namespace Destiny
             }
 
             // Each line is six space-separated fields: name, trusted flag, client, latency, time
-            // seen, date seen.
+            // seen, date seen. The date is the last field and the time is all between, so a time
+            // holding a space (such as "10:15:00 PM") reads back whole.
             while (viewer.EndOfStream == false)
             {
                 string line = viewer.ReadLine();
@@ -73,14 +74,18 @@ namespace Destiny
                     viewer.Close();
                     return;
                 }
+                // A line whose flag or latency does not parse is skipped; the lines after it
+                // still load.
+                bool safe;
+                long ping;
+                if (!Boolean.TryParse(Detail[1], out safe) || !Int64.TryParse(Detail[3], out ping))
+                    continue;
                 Usernames.Add(Detail[0]);
-                // A field that does not parse throws out of Load, and the constructor swallows it,
-                // keeping only the records read so far.
-                Safe.Add(Convert.ToBoolean(Detail[1]));
+                Safe.Add(safe);
                 Client.Add(Detail[2]);
-                Ping.Add(Convert.ToInt64(Detail[3]));
-                TimeSeen.Add(Detail[4]);
-                DateSeen.Add(Detail[5]);
+                Ping.Add(ping);
+                TimeSeen.Add(String.Join(" ", Detail, 4, Detail.Length - 5));
+                DateSeen.Add(Detail[Detail.Length - 1]);
             }
 
             viewer.Close();
@@ -103,7 +108,8 @@ namespace Destiny
             {
                 for (int i = 0; i < Usernames.Count; i++)
                 {
-                    // Spaces inside any field would split it on reload and shift the later fields.
+                    // Spaces inside any field but the time would split it on reload and shift the
+                    // later fields.
                     sr.WriteLine(Usernames[i] + " " + Safe[i].ToString() + " " + Client[i] + " " + Ping[i].ToString() + " " + TimeSeen[i] + " " + DateSeen[i]);
                 }
             }

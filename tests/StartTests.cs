@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace Destiny.Tests
@@ -21,6 +23,36 @@ namespace Destiny.Tests
                 Assert.True(Directory.Exists(Path.Combine("Logs", "Main")));
             }
             finally { form.Dispose(); }
+        }
+
+        [Fact]
+        public void Start_LoadsTheUsersAndTrackerFilesPastALineThatDoesNotParse()
+        {
+            TestUtil.NewWorkDir();
+            File.WriteAllText("Main - Users.txt", "Bob@USWest abc\nJoe@USWest 10\n");
+            File.WriteAllText("Main - User Tracker.txt", "Ann@USWest yes WAR3 0 10:00:00 1/2/2024\nSam@USWest True WAR3 0 10:00:00 1/2/2024\n");
+            frmMain form = TestUtil.StartMain();
+            try
+            {
+                Assert.Equal(10, form.Database.Database("Joe@USWest", false));
+                Assert.True(form.UserTracker.IsSafe("Sam@USWest"));
+            }
+            finally { form.Dispose(); }
+        }
+
+        [Fact]
+        public void UserTracker_KeepsTheDateSeenOverAReload_WhenTheTimeHoldsAnAmPmMark()
+        {
+            TestUtil.NewWorkDir();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                new clsUserTracker("Main").SetSafe("Sam@USWest", true);
+                new clsUserTracker("Main").SetSafe("Ann@USWest", true);
+                Assert.EndsWith(" " + DateTime.Now.ToShortDateString(), File.ReadAllLines("Main - User Tracker.txt")[0]);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         /// <summary>
