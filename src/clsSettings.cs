@@ -93,208 +93,212 @@ namespace Destiny {
 
             // Lines without '=' never reach the switch, so the banner, blank lines and [section]
             // headers that Save writes are skipped.
-            while (!sr.EndOfStream) {
-                string Line = sr.ReadLine();
-                //Check to see if there is an "=" in the configuration setting
-                if (Line.IndexOf("=") > -1) {
-                    // The key is the text before the first '=' and is matched exactly, keeping
-                    // case and spaces. "Username = bob" has the key "Username " and is ignored.
-                    string SettingKey = Line.Split('=')[0];
-                    // The value is everything after the first '=', so values may themselves
-                    // contain '='. For "Trigger==" the trigger becomes "=".
-                    Line = Line.Substring(Line.IndexOf('=') + 1);
+            // The reader is closed even when a value does not parse and the load stops.
+            try {
+                while (!sr.EndOfStream) {
+                    string Line = sr.ReadLine();
+                    //Check to see if there is an "=" in the configuration setting
+                    if (Line.IndexOf("=") > -1) {
+                        // The key is the text before the first '=' and is matched exactly, keeping
+                        // case and spaces. "Username = bob" has the key "Username " and is ignored.
+                        string SettingKey = Line.Split('=')[0];
+                        // The value is everything after the first '=', so values may themselves
+                        // contain '='. For "Trigger==" the trigger becomes "=".
+                        Line = Line.Substring(Line.IndexOf('=') + 1);
 
-                    // Unknown keys fall to default and are ignored. If a key appears twice, the
-                    // later line wins.
-                    switch (SettingKey) {
-                        case "Username":
-                            Username = Convert.ToString(Line);
-                            break;
-                        case "Password":
-                            Password = Convert.ToString(Line);
-                            break;
-                        case "CDKey":
-                            CDKey = Convert.ToString(Line);
-                            break;
-                        case "Client":
-                            Client = Convert.ToString(Line);
-                            break;
-                        case "HomeChannel":
-                            HomeChannel = Convert.ToString(Line);
-                            break;
-                        case "BNETServer":
-                            BNETServer = Convert.ToString(Line);
-                            break;
-                        case "BNLSServer":
-                            BNLSServer = Convert.ToString(Line);
-                            break;
-                        case "SOVServer":
-                            SOVServer = Convert.ToString(Line);
-                            break;
-                        case "SOCKS4Proxy":
-                            SOCKS4Proxy = Convert.ToString(Line);
-                            break;
-                        // Convert.ToBoolean accepts "True" or "False" in any case. Any other text,
-                        // including an empty value, throws FormatException and ends the load.
-                        case "ChatLogging":
-                            ChatLogging = Convert.ToBoolean(Line);
-                            break;
-                        case "WhisperResponses":
-                            WhisperResponses = Convert.ToBoolean(Line);
-                            break;
-                        case "Trigger":
-                            Trigger = Convert.ToString(Line);
-                            break;
-                        case "SpeakLeet":
-                            SpeakLeet = Convert.ToBoolean(Line);
-                            break;
-                        case "SpeakAlternate":
-                            SpeakAlternate = Convert.ToBoolean(Line);
-                            break;
-                        case "SpeakReverse":
-                            SpeakReverse = Convert.ToBoolean(Line);
-                            break;
-                        case "DisplaySelf":
-                            DisplaySelf = Convert.ToBoolean(Line);
-                            break;
-                        case "DisplayChannel":
-                            DisplayChannel = Convert.ToBoolean(Line);
-                            break;
-                        case "DisplayWhispers":
-                            DisplayWhispers = Convert.ToBoolean(Line);
-                            break;
-                        case "DisplayServerError":
-                            DisplayServerError = Convert.ToBoolean(Line);
-                            break;
-                        case "DisplayServerInfo":
-                            DisplayServerInfo = Convert.ToBoolean(Line);
-                            break;
-                        case "DisplayUserJoin":
-                            DisplayUserJoin = Convert.ToBoolean(Line);
-                            break;
-                        case "DisplayUserLeave":
-                            DisplayUserLeave = Convert.ToBoolean(Line);
-                            break;
-                        case "DisplayUserInChannel":
-                            DisplayUserInChannel = Convert.ToBoolean(Line);
-                            break;
-                        case "Floodban":
-                            Floodban = Convert.ToBoolean(Line);
-                            break;
-                        case "Filtering":
-                            Filtering = Convert.ToBoolean(Line);
-                            break;
-                        case "TrayPopups":
-                            TrayPopups = Convert.ToBoolean(Line);
-                            break;
-                        case "PingBan":
-                            PingBan = Convert.ToString(Line);
-                            break;
-                        case "PlugBan":
-                            PlugBan = Convert.ToBoolean(Line);
-                            break;
-                        case "Lockdown":
-                            Lockdown = Convert.ToBoolean(Line);
-                            break;
-                        case "AutoConnect":
-                            AutoConnect = Convert.ToBoolean(Line);
-                            break;
-                        case "SOVUsername":
-                            SOVUsername = Convert.ToString(Line);
-                            break;
-                        case "SOVPassword":
-                            SOVPassword = Convert.ToString(Line);
-                            break;
-                        case "SOVHomeChannel":
-                            SOVHomeChannel = Convert.ToString(Line);
-                            break;
-                        case "DisplayMallet":
-                            DisplayMallet = Convert.ToBoolean(Line);
-                            break;
-                        case "WebloginEnable":
-                            WebloginEnable = Convert.ToBoolean(Line);
-                            break;
-                        case "WebloginServer":
-                            WebloginServer = Convert.ToString(Line);
-                            break;
-                        case "WebloginTag":
-                            WebloginTag = Convert.ToString(Line);
-                            break;
-                        case "WebloginLoginOnJoin":
-                            WebloginLoginOnJoin = Convert.ToBoolean(Line);
-                            break;
-                        case "WebloginLoginOnTalk":
-                            WebloginLoginOnTalk = Convert.ToBoolean(Line);
-                            break;
-                        case "WebloginShowOnJoin":
-                            WebloginShowOnJoin = Convert.ToBoolean(Line);
-                            break;
-                        case "WebloginShowOnTalk":
-                            WebloginShowOnTalk = Convert.ToBoolean(Line);
-                            break;
-                        case "IdleEnable":
-                            IdleEnable = Convert.ToBoolean(Line);
-                            break;
-                        // Convert.ToInt32 throws on empty or non-numeric text and on values
-                        // outside the int range. There is no range check, so zero or negative
-                        // minutes are accepted.
-                        case "IdleMinutes":
-                            IdleMinutes = Convert.ToInt32(Line);
-                            break;
-                        case "IdleMessage":
-                            IdleMessage = Convert.ToString(Line);
-                            break;
-                        case "GreetEnable":
-                            GreetEnable = Convert.ToBoolean(Line);
-                            break;
-                        case "GreetMessage":
-                            GreetMessage = Convert.ToString(Line);
-                            break;
-                        case "QueueIncrease":
-                            QueueIncrease = Convert.ToInt32(Line);
-                            break;
-                        case "MimicBan":
-                            MimicBan = Convert.ToBoolean(Line);
-                            break;
-                        case "RepeatBan":
-                            RepeatBan = Convert.ToBoolean(Line);
-                            break;
-                        case "SpamBan":
-                            SpamBan = Convert.ToBoolean(Line);
-                            break;
-                        case "HybridFiltering":
-                            HybridFiltering = Convert.ToBoolean(Line);
-                            break;
-                        case "HTMLChatLogging":
-                            HTMLChatLogging = Convert.ToBoolean(Line);
-                            break;
-                        case "FadeAnimation":
-                            FadeAnimation = Convert.ToBoolean(Line);
-                            break;
-                        case "WindowTransparency":
-                            WindowTransparency = Convert.ToBoolean(Line);
-                            break;
-                        case "ActionFloodBan":
-                            ActionFloodBan = Convert.ToBoolean(Line);
-                            break;
-                        case "TakeoverProtection":
-                            TakeoverProtection = Convert.ToBoolean(Line);
-                            break;
-                        case "ParanoidBan":
-                            ParanoidBan = Convert.ToBoolean(Line);
-                            break;
-                        case "AutoUnban":
-                            AutoUnban = Convert.ToBoolean(Line);
-                            break;
-                        case "Botlock":
-                            Botlock = Convert.ToBoolean(Line);
-                            break;
-                        default:
-                            break;
+                        // Unknown keys fall to default and are ignored. If a key appears twice, the
+                        // later line wins.
+                        switch (SettingKey) {
+                            case "Username":
+                                Username = Convert.ToString(Line);
+                                break;
+                            case "Password":
+                                Password = Convert.ToString(Line);
+                                break;
+                            case "CDKey":
+                                CDKey = Convert.ToString(Line);
+                                break;
+                            case "Client":
+                                Client = Convert.ToString(Line);
+                                break;
+                            case "HomeChannel":
+                                HomeChannel = Convert.ToString(Line);
+                                break;
+                            case "BNETServer":
+                                BNETServer = Convert.ToString(Line);
+                                break;
+                            case "BNLSServer":
+                                BNLSServer = Convert.ToString(Line);
+                                break;
+                            case "SOVServer":
+                                SOVServer = Convert.ToString(Line);
+                                break;
+                            case "SOCKS4Proxy":
+                                SOCKS4Proxy = Convert.ToString(Line);
+                                break;
+                            // Convert.ToBoolean accepts "True" or "False" in any case. Any other
+                            // text, including an empty value, throws FormatException and ends the
+                            // load.
+                            case "ChatLogging":
+                                ChatLogging = Convert.ToBoolean(Line);
+                                break;
+                            case "WhisperResponses":
+                                WhisperResponses = Convert.ToBoolean(Line);
+                                break;
+                            case "Trigger":
+                                Trigger = Convert.ToString(Line);
+                                break;
+                            case "SpeakLeet":
+                                SpeakLeet = Convert.ToBoolean(Line);
+                                break;
+                            case "SpeakAlternate":
+                                SpeakAlternate = Convert.ToBoolean(Line);
+                                break;
+                            case "SpeakReverse":
+                                SpeakReverse = Convert.ToBoolean(Line);
+                                break;
+                            case "DisplaySelf":
+                                DisplaySelf = Convert.ToBoolean(Line);
+                                break;
+                            case "DisplayChannel":
+                                DisplayChannel = Convert.ToBoolean(Line);
+                                break;
+                            case "DisplayWhispers":
+                                DisplayWhispers = Convert.ToBoolean(Line);
+                                break;
+                            case "DisplayServerError":
+                                DisplayServerError = Convert.ToBoolean(Line);
+                                break;
+                            case "DisplayServerInfo":
+                                DisplayServerInfo = Convert.ToBoolean(Line);
+                                break;
+                            case "DisplayUserJoin":
+                                DisplayUserJoin = Convert.ToBoolean(Line);
+                                break;
+                            case "DisplayUserLeave":
+                                DisplayUserLeave = Convert.ToBoolean(Line);
+                                break;
+                            case "DisplayUserInChannel":
+                                DisplayUserInChannel = Convert.ToBoolean(Line);
+                                break;
+                            case "Floodban":
+                                Floodban = Convert.ToBoolean(Line);
+                                break;
+                            case "Filtering":
+                                Filtering = Convert.ToBoolean(Line);
+                                break;
+                            case "TrayPopups":
+                                TrayPopups = Convert.ToBoolean(Line);
+                                break;
+                            case "PingBan":
+                                PingBan = Convert.ToString(Line);
+                                break;
+                            case "PlugBan":
+                                PlugBan = Convert.ToBoolean(Line);
+                                break;
+                            case "Lockdown":
+                                Lockdown = Convert.ToBoolean(Line);
+                                break;
+                            case "AutoConnect":
+                                AutoConnect = Convert.ToBoolean(Line);
+                                break;
+                            case "SOVUsername":
+                                SOVUsername = Convert.ToString(Line);
+                                break;
+                            case "SOVPassword":
+                                SOVPassword = Convert.ToString(Line);
+                                break;
+                            case "SOVHomeChannel":
+                                SOVHomeChannel = Convert.ToString(Line);
+                                break;
+                            case "DisplayMallet":
+                                DisplayMallet = Convert.ToBoolean(Line);
+                                break;
+                            case "WebloginEnable":
+                                WebloginEnable = Convert.ToBoolean(Line);
+                                break;
+                            case "WebloginServer":
+                                WebloginServer = Convert.ToString(Line);
+                                break;
+                            case "WebloginTag":
+                                WebloginTag = Convert.ToString(Line);
+                                break;
+                            case "WebloginLoginOnJoin":
+                                WebloginLoginOnJoin = Convert.ToBoolean(Line);
+                                break;
+                            case "WebloginLoginOnTalk":
+                                WebloginLoginOnTalk = Convert.ToBoolean(Line);
+                                break;
+                            case "WebloginShowOnJoin":
+                                WebloginShowOnJoin = Convert.ToBoolean(Line);
+                                break;
+                            case "WebloginShowOnTalk":
+                                WebloginShowOnTalk = Convert.ToBoolean(Line);
+                                break;
+                            case "IdleEnable":
+                                IdleEnable = Convert.ToBoolean(Line);
+                                break;
+                            // Convert.ToInt32 throws on empty or non-numeric text and on values
+                            // outside the int range. There is no range check, so zero or negative
+                            // minutes are accepted.
+                            case "IdleMinutes":
+                                IdleMinutes = Convert.ToInt32(Line);
+                                break;
+                            case "IdleMessage":
+                                IdleMessage = Convert.ToString(Line);
+                                break;
+                            case "GreetEnable":
+                                GreetEnable = Convert.ToBoolean(Line);
+                                break;
+                            case "GreetMessage":
+                                GreetMessage = Convert.ToString(Line);
+                                break;
+                            case "QueueIncrease":
+                                QueueIncrease = Convert.ToInt32(Line);
+                                break;
+                            case "MimicBan":
+                                MimicBan = Convert.ToBoolean(Line);
+                                break;
+                            case "RepeatBan":
+                                RepeatBan = Convert.ToBoolean(Line);
+                                break;
+                            case "SpamBan":
+                                SpamBan = Convert.ToBoolean(Line);
+                                break;
+                            case "HybridFiltering":
+                                HybridFiltering = Convert.ToBoolean(Line);
+                                break;
+                            case "HTMLChatLogging":
+                                HTMLChatLogging = Convert.ToBoolean(Line);
+                                break;
+                            case "FadeAnimation":
+                                FadeAnimation = Convert.ToBoolean(Line);
+                                break;
+                            case "WindowTransparency":
+                                WindowTransparency = Convert.ToBoolean(Line);
+                                break;
+                            case "ActionFloodBan":
+                                ActionFloodBan = Convert.ToBoolean(Line);
+                                break;
+                            case "TakeoverProtection":
+                                TakeoverProtection = Convert.ToBoolean(Line);
+                                break;
+                            case "ParanoidBan":
+                                ParanoidBan = Convert.ToBoolean(Line);
+                                break;
+                            case "AutoUnban":
+                                AutoUnban = Convert.ToBoolean(Line);
+                                break;
+                            case "Botlock":
+                                Botlock = Convert.ToBoolean(Line);
+                                break;
+                            default:
+                                break;
+                        }
                     }
                 }
             }
-            sr.Close();
+            finally { sr.Close(); }
 
             // This runs after every line is read, so HTML logging turns plain logging on whatever
             // the key order in the file. HTMLChatLogging=True with ChatLogging=False loads with
@@ -304,7 +308,8 @@ namespace Destiny {
         }
 
         /// <summary>
-        /// Rewrites the whole file from the current fields. Throws if the file cannot be created.
+        /// Rewrites the whole file from the current fields. Throws if the file cannot be created
+        /// or written.
         /// </summary>
         public void Save() {
             StreamWriter sw;
@@ -399,9 +404,9 @@ namespace Destiny {
                 sw.WriteLine("AutoUnban=" + AutoUnban);
                 sw.WriteLine("Botlock=" + Botlock);
             }
-            catch (Exception) { }
-            // This is reached even when a write fails, because failures inside the block above are
-            // ignored. The file then holds only the lines written before the failure.
+            // A failed write closes the file and throws, as a failed create does; the file then
+            // holds only the lines written before the failure.
+            catch (Exception) { sw.Close(); throw new Exception("Error writing settings file."); }
             sw.Close();
         }
     }
