@@ -92,7 +92,9 @@ namespace Destiny {
             catch (Exception e) { throw new Exception("Error opening settings file."); }
 
             // Lines without '=' never reach the switch, so the banner, blank lines and [section]
-            // headers that Save writes are skipped.
+            // headers that Save writes are skipped. The reader is closed even when a value does
+            // not parse and the load stops.
+            try {
             while (!sr.EndOfStream) {
                 string Line = sr.ReadLine();
                 //Check to see if there is an "=" in the configuration setting
@@ -294,7 +296,7 @@ namespace Destiny {
                     }
                 }
             }
-            sr.Close();
+            } finally { sr.Close(); }
 
             // This runs after every line is read, so HTML logging turns plain logging on whatever
             // the key order in the file. HTMLChatLogging=True with ChatLogging=False loads with
@@ -304,7 +306,8 @@ namespace Destiny {
         }
 
         /// <summary>
-        /// Rewrites the whole file from the current fields. Throws if the file cannot be created.
+        /// Rewrites the whole file from the current fields. Throws if the file cannot be created
+        /// or written.
         /// </summary>
         public void Save() {
             StreamWriter sw;
@@ -399,9 +402,9 @@ namespace Destiny {
                 sw.WriteLine("AutoUnban=" + AutoUnban);
                 sw.WriteLine("Botlock=" + Botlock);
             }
-            catch (Exception) { }
-            // This is reached even when a write fails, because failures inside the block above are
-            // ignored. The file then holds only the lines written before the failure.
+            // A failed write closes the file and throws, as a failed create does; the file then
+            // holds only the lines written before the failure.
+            catch (Exception) { sw.Close(); throw new Exception("Error writing settings file."); }
             sw.Close();
         }
     }
