@@ -956,7 +956,7 @@ namespace Destiny
 			{
 				if ((Pattern.Substring(i, 1) != "*"))
 				{
-					Temp = Temp + "[" + Pattern.Substring(i, 1) + "]";
+					Temp = Temp + "[" + Regex.Escape(Pattern.Substring(i, 1)) + "]";
 				}
 				else
 				{

@@ -76,6 +76,11 @@ namespace Destiny.Tests
                 Assert.True(Run(form, Console, "/access ann^*"));
                 Assert.True(Says(form, "Users found: Ann^@USWest (20)"));
                 Assert.Equal(30, form.Database.DatabaseMatch("Kay\\@USWest"));
+                // Channel patterns (kick, ban) match the same way.
+                form.Connection.Events.FlagsUpdate("Ann^", "", 0, "STAR", 0);
+                form.Connection.BotVariables.Flags = 2;
+                Assert.True(Run(form, Console, "/kick ann^*"));
+                Assert.True(Says(form, "/kick Ann^@"));
             }
             finally { form.Dispose(); }
         }
