@@ -780,7 +780,7 @@ namespace Destiny
 		/// </summary>
 		private void frmMain_Load(object sender, EventArgs e)
 		{
-			AddChat(AddChatType.Startup, "Welcome to Forsaken Ops (Destiny Class) v0.4.4.", (AddChatColor)AddChatColor.OK);
+			AddChat(AddChatType.Startup, "Welcome to Forsaken Ops (Destiny Class) v0.4.4.", AddChatColor.OK);
 			AddChat(frmMain.AddChatType.Info, "Loading configuration...", AddChatColor.Info);
 			try
 			{
@@ -846,7 +846,7 @@ namespace Destiny
 				StartLogging();
 			}
 
-			AddChat(AddChatType.Info, "Loading completed.", (AddChatColor)AddChatColor.OK);
+			AddChat(AddChatType.Info, "Loading completed.", AddChatColor.OK);
 
 			if (Settings.AutoConnect)
 			{
@@ -943,7 +943,7 @@ namespace Destiny
 				// treated as lost.
 				if (((uint)System.Environment.TickCount - Connection.BNET_LastReceived) >= 150000)
 				{
-					AddChat(frmMain.AddChatType.BotInfo, "(Forsaken Ops) The connection to Battle.net appears to be lost.", (AddChatColor)AddChatColor.Info);
+					AddChat(frmMain.AddChatType.BotInfo, "(Forsaken Ops) The connection to Battle.net appears to be lost.", AddChatColor.Info);
 					Connection.Close(false, 1, true);
 				}
 			}
@@ -1053,13 +1053,13 @@ namespace Destiny
 				catch (Exception)
 				{
 				}
-				LogTextHTML(frmMain.AddChatType.Info, "--- Logging Started at " + System.DateTime.Now.ToShortTimeString() + " on " + System.DateTime.Now.ToShortDateString() + " ---", (AddChatColor)frmMain.AddChatColor.Info);
+				LogTextHTML(frmMain.AddChatType.Info, "--- Logging Started at " + System.DateTime.Now.ToShortTimeString() + " on " + System.DateTime.Now.ToShortDateString() + " ---", frmMain.AddChatColor.Info);
 			}
 			else
 			{
 				LogText("--- Logging Started at " + System.DateTime.Now.ToShortTimeString() + " on " + System.DateTime.Now.ToShortDateString() + " ---");
 			}
-			AddChat(frmMain.AddChatType.Info, "Chat logging started.", (AddChatColor)AddChatColor.Info);
+			AddChat(frmMain.AddChatType.Info, "Chat logging started.", AddChatColor.Info);
 		}
 
 		/// <summary>
@@ -1069,13 +1069,13 @@ namespace Destiny
 		{
 			if (Settings.HTMLChatLogging)
 			{
-				LogTextHTML(frmMain.AddChatType.Info, "+++ Logging Stopped at " + System.DateTime.Now.ToShortTimeString() + " on " + System.DateTime.Now.ToShortDateString() + " +++", (AddChatColor)frmMain.AddChatColor.Info);
+				LogTextHTML(frmMain.AddChatType.Info, "+++ Logging Stopped at " + System.DateTime.Now.ToShortTimeString() + " on " + System.DateTime.Now.ToShortDateString() + " +++", frmMain.AddChatColor.Info);
 			}
 			else
 			{
 				LogText("+++ Logging Stopped at " + System.DateTime.Now.ToShortTimeString() + " on " + System.DateTime.Now.ToShortDateString() + " +++");
 			}
-			AddChat(frmMain.AddChatType.Info, "Chat logging stopped.", (AddChatColor)AddChatColor.Info);
+			AddChat(frmMain.AddChatType.Info, "Chat logging stopped.", AddChatColor.Info);
 			try
 			{
 				ChatLog.Close();
@@ -1226,7 +1226,7 @@ namespace Destiny
 
 							if (DebugMode)
 							{
-								AddChat(frmMain.AddChatType.Info, "Automation: Flood/Load Detected", (AddChatColor)AddChatColor.Info);
+								AddChat(frmMain.AddChatType.Info, "Automation: Flood/Load Detected", AddChatColor.Info);
 							}
 							this.lblAMDetected.Text = "Flood/Load Detected";
 							this.lblAMDetected.ForeColor = System.Drawing.Color.IndianRed;
@@ -1252,7 +1252,7 @@ namespace Destiny
 
 						if (DebugMode)
 						{
-							AddChat(frmMain.AddChatType.Info, "Automation: Flood/Load Detection Timed Out", (AddChatColor)AddChatColor.Info);
+							AddChat(frmMain.AddChatType.Info, "Automation: Flood/Load Detection Timed Out", AddChatColor.Info);
 						}
 						// Black hands the label back to timUserWatch, which resumes showing the
 						// ban count. IndianRed keeps it from doing so.
@@ -1827,7 +1827,7 @@ namespace Destiny
 
 						if (DebugMode)
 						{
-							AddChat(frmMain.AddChatType.Info, "SOV Update: Updated Channel and Mode", (AddChatColor)AddChatColor.UserTalk);
+							AddChat(frmMain.AddChatType.Info, "SOV Update: Updated Channel and Mode", AddChatColor.UserTalk);
 						}
 					}
 				}
@@ -2175,7 +2175,7 @@ namespace Destiny
 							}
 							Connection.UsersBanned.RemoveAt(0);
 						}
-						AddChat(frmMain.AddChatType.ServerInfo, "(Floodban) Users Banned: " + Data, (AddChatColor)AddChatColor.ServerInfo);
+						AddChat(frmMain.AddChatType.ServerInfo, "(Floodban) Users Banned: " + Data, AddChatColor.ServerInfo);
 					}
 				}
 			}
