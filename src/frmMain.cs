@@ -1409,43 +1409,43 @@ namespace Destiny
 			{
 				if ((Connection != null) && (cboText.Text.Length > 0))
 				{
-					string TMP = cboText.Text;
+					string Message = cboText.Text;
 					// Transforms apply in order: leet, alternate, then reverse.
 					if (Settings.SpeakLeet)
 					{
-						TMP = Connection.Functions.ConvertToLeet(TMP);
+						Message = Connection.Functions.ConvertToLeet(Message);
 					}
 					if (Settings.SpeakAlternate)
 					{
-						TMP = Connection.Functions.ConvertToAlternate(TMP);
+						Message = Connection.Functions.ConvertToAlternate(Message);
 					}
 					if (Settings.SpeakReverse)
 					{
-						TMP = Connection.Functions.ReverseString(TMP);
+						Message = Connection.Functions.ReverseString(Message);
 					}
 					// The prefix and suffix boxes are added after the transforms, so they are sent
 					// unchanged.
-					TMP = cboTextLeft.Text + TMP + cboTextRight.Text;
+					Message = cboTextLeft.Text + Message + cboTextRight.Text;
 
 					bool CommandRan = false;
 					// Tab 0 is the BNET list, and its text goes to Battle.net. The SOV tab routes
 					// everything through the /sov console command.
 					if (ListviewTabs.SelectedIndex == 0)
 					{
-						// TMP is non-empty here because cboText was checked, so Substring(0, 1)
+						// Message is non-empty here because cboText was checked, so Substring(0, 1)
 						// cannot fail. A "/" line that no command handles is sent as plain chat.
-						if (TMP.Substring(0, 1) == "/")
+						if (Message.Substring(0, 1) == "/")
 						{
-							CommandRan = Connection.Functions.RunCommands("Forsaken Console", TMP, 0, 0, clsFunctions.InputType.Console);
+							CommandRan = Connection.Functions.RunCommands("Forsaken Console", Message, 0, 0, clsFunctions.InputType.Console);
 						}
 						if (!CommandRan)
 						{
-							Connection.SendChat(TMP);
+							Connection.SendChat(Message);
 						}
 					}
 					else
 					{
-						CommandRan = Connection.Functions.RunCommands("Forsaken Console", "/sov " + TMP, 0, 0, clsFunctions.InputType.Console);
+						CommandRan = Connection.Functions.RunCommands("Forsaken Console", "/sov " + Message, 0, 0, clsFunctions.InputType.Console);
 					}
 					UpdateTextboxes();
 					cboText.Text = "";
