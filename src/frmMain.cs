@@ -1166,8 +1166,7 @@ namespace Destiny
 		/// </summary>
 		private static string HtmlText(object value)
 		{
-			string text = Convert.ToString(value);
-			return text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
+			return Convert.ToString(value).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
 		}
 
 		private void mnuDisconnect_Click(object sender, EventArgs e)
