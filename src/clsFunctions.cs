@@ -11,8 +11,6 @@ namespace Destiny
 	/// </summary>
 	internal class clsFunctions
 	{
-		// Variable Declaration
-
 		private clsConnection Connection;
 
 		/// <summary>
