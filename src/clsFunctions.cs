@@ -1477,31 +1477,31 @@ namespace Destiny
 					switch (i)
 					{
 						case 0:
-							P1 = System.Convert.ToInt32(-j);
+							P1 = -j;
 							break;
 						case 1:
-							P2 = System.Convert.ToInt32(-j);
+							P2 = -j;
 							break;
 						case 2:
-							P3 = System.Convert.ToInt32(-j);
+							P3 = -j;
 							break;
 						case 3:
-							P4 = System.Convert.ToInt32(-j);
+							P4 = -j;
 							break;
 						case 4:
-							P5 = System.Convert.ToInt32(-j);
+							P5 = -j;
 							break;
 						case 5:
-							P6 = System.Convert.ToInt32(-j);
+							P6 = -j;
 							break;
 						case 6:
-							P7 = System.Convert.ToInt32(-j);
+							P7 = -j;
 							break;
 						case 7:
-							P8 = System.Convert.ToInt32(-j);
+							P8 = -j;
 							break;
 						case 8:
-							P9 = System.Convert.ToInt32(-j);
+							P9 = -j;
 							break;
 					}
 				}
