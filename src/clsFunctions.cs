@@ -223,8 +223,7 @@ namespace Destiny
 
 		private string HexFormat(string HEX)
 		{
-			int HEXLen = HEX.Length;
-			if (HEXLen == 1)
+			if (HEX.Length == 1)
 			{
 				return "0" + HEX;
 			}
@@ -250,8 +249,7 @@ namespace Destiny
 
 		private string HexFromInt(int INT)
 		{
-			string HEX = INT.ToString("X");
-			return HEX;
+			return INT.ToString("X");
 		}
 
 		/// <summary>
@@ -970,8 +968,7 @@ namespace Destiny
 			{
 				Pattern += "$";
 			}
-			Regex regex = new Regex(Pattern.ToLower(), RegexOptions.IgnoreCase);
-			return (regex.IsMatch(StringToCompare));
+			return new Regex(Pattern.ToLower(), RegexOptions.IgnoreCase).IsMatch(StringToCompare);
 		}
 
 		/// <summary>
@@ -2102,8 +2099,7 @@ namespace Destiny
 			{
 				R2 = R2 + ((char)(Convert.ToInt32(Final.Substring(i, 1)) + 10)).ToString();
 			}
-			string[] Return2 = new[] {Positions, R2};
-			return Return2;
+			return new[] {Positions, R2};
 		}
 
 		private string Pad(string Number, int PadSize)
