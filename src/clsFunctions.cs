@@ -236,11 +236,11 @@ namespace Destiny
 		/// </summary>
 		private string ChrFormat(string CHR)
 		{
-			if (Convert.ToInt32(Convert.ToByte(Convert.ToChar(CHR))) < 32)
+			if (Convert.ToByte(Convert.ToChar(CHR)) < 32)
 			{
 				return ".";
 			}
-			if ((Convert.ToInt32(Convert.ToByte(Convert.ToChar(CHR))) > 127) & (Convert.ToInt32(Convert.ToByte(Convert.ToChar(CHR))) < 159))
+			if ((Convert.ToByte(Convert.ToChar(CHR)) > 127) & (Convert.ToByte(Convert.ToChar(CHR)) < 159))
 			{
 				return ".";
 			}
