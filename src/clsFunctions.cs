@@ -1577,8 +1577,8 @@ namespace Destiny
 		/// </summary>
 		public bool IsNumeric(string strToCheck)
 		{
-			Regex objAlphaPattern = new Regex("[^0-9]");
-			return (!objAlphaPattern.IsMatch(strToCheck));
+			Regex objNumericPattern = new Regex("[^0-9]");
+			return (!objNumericPattern.IsMatch(strToCheck));
 		}
 
 		/// <summary>
