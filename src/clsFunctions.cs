@@ -760,24 +760,24 @@ namespace Destiny
 					}
 
 					// See if the people who whispered all have the same alliance, if so then ban for / ping, if not ped
-					long TEMPAvgPing = 0;
+					long AvgPing = 0;
 					for (int i = 0; i < AMW_Pings.Count; i++)
 					{
-						TEMPAvgPing = TEMPAvgPing + ((long) AMW_Pings[i]);
+						AvgPing = AvgPing + ((long) AMW_Pings[i]);
 					}
 					// Unlike the join check, high averages are not halved here.
-					TEMPAvgPing = TEMPAvgPing / AMW_Pings.Count;
-					if (TEMPAvgPing > 1000)
+					AvgPing = AvgPing / AMW_Pings.Count;
+					if (AvgPing > 1000)
 						AMW_Ping = ">1000";
-					else if (TEMPAvgPing > 800)
+					else if (AvgPing > 800)
 						AMW_Ping = ">800";
-					else if (TEMPAvgPing > 600)
+					else if (AvgPing > 600)
 						AMW_Ping = ">600";
-					else if (TEMPAvgPing > 400)
+					else if (AvgPing > 400)
 						AMW_Ping = ">400";
-					else if (TEMPAvgPing < 0)
+					else if (AvgPing < 0)
 						AMW_Ping = "<0";
-					else if (TEMPAvgPing == 0)
+					else if (AvgPing == 0)
 						AMW_Ping = "=0";
 
 					//See if the usernames are all random, if so ban for random
