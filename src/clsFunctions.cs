@@ -1282,7 +1282,7 @@ namespace Destiny
 			{
 				// Channel operators (flag 2) are always safe. This exact match is case-sensitive,
 				// unlike the recent-name check above.
-				if ((Username == (string) Connection.BotVariables.Channel_Users[i]) && ((((long) Connection.BotVariables.Channel_Flags[i]) & 2) == 2))
+				if ((Username == (string) Connection.BotVariables.Channel_Users[i]) && ((((long) Connection.BotVariables.Channel_Flags[i]) & clsBotVariables.BNET_USER_FLAGS.BNET_USER_FLAG_OPERATOR) == clsBotVariables.BNET_USER_FLAGS.BNET_USER_FLAG_OPERATOR))
 				{
 					return true;
 				}
