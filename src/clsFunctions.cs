@@ -11,8 +11,6 @@ namespace Destiny
 	/// </summary>
 	internal class clsFunctions
 	{
-		// Variable Declaration
-
 		private clsConnection Connection;
 
 		/// <summary>
@@ -225,8 +223,7 @@ namespace Destiny
 
 		private string HexFormat(string HEX)
 		{
-			int HEXLen = HEX.Length;
-			if (HEXLen == 1)
+			if (HEX.Length == 1)
 			{
 				return "0" + HEX;
 			}
@@ -239,11 +236,11 @@ namespace Destiny
 		/// </summary>
 		private string ChrFormat(string CHR)
 		{
-			if (Convert.ToInt32(Convert.ToByte(Convert.ToChar(CHR))) < 32)
+			if (Convert.ToByte(Convert.ToChar(CHR)) < 32)
 			{
 				return ".";
 			}
-			if ((Convert.ToInt32(Convert.ToByte(Convert.ToChar(CHR))) > 127) & (Convert.ToInt32(Convert.ToByte(Convert.ToChar(CHR))) < 159))
+			if ((Convert.ToByte(Convert.ToChar(CHR)) > 127) & (Convert.ToByte(Convert.ToChar(CHR)) < 159))
 			{
 				return ".";
 			}
@@ -252,8 +249,7 @@ namespace Destiny
 
 		private string HexFromInt(int INT)
 		{
-			string HEX = INT.ToString("X");
-			return HEX;
+			return INT.ToString("X");
 		}
 
 		/// <summary>
@@ -764,24 +760,24 @@ namespace Destiny
 					}
 
 					// See if the people who whispered all have the same alliance, if so then ban for / ping, if not ped
-					long TEMPAvgPing = 0;
+					long AvgPing = 0;
 					for (int i = 0; i < AMW_Pings.Count; i++)
 					{
-						TEMPAvgPing = TEMPAvgPing + ((long) AMW_Pings[i]);
+						AvgPing = AvgPing + ((long) AMW_Pings[i]);
 					}
 					// Unlike the join check, high averages are not halved here.
-					TEMPAvgPing = TEMPAvgPing / AMW_Pings.Count;
-					if (TEMPAvgPing > 1000)
+					AvgPing = AvgPing / AMW_Pings.Count;
+					if (AvgPing > 1000)
 						AMW_Ping = ">1000";
-					else if (TEMPAvgPing > 800)
+					else if (AvgPing > 800)
 						AMW_Ping = ">800";
-					else if (TEMPAvgPing > 600)
+					else if (AvgPing > 600)
 						AMW_Ping = ">600";
-					else if (TEMPAvgPing > 400)
+					else if (AvgPing > 400)
 						AMW_Ping = ">400";
-					else if (TEMPAvgPing < 0)
+					else if (AvgPing < 0)
 						AMW_Ping = "<0";
-					else if (TEMPAvgPing == 0)
+					else if (AvgPing == 0)
 						AMW_Ping = "=0";
 
 					//See if the usernames are all random, if so ban for random
@@ -972,8 +968,7 @@ namespace Destiny
 			{
 				Pattern += "$";
 			}
-			Regex regex = new Regex(Pattern.ToLower(), RegexOptions.IgnoreCase);
-			return (regex.IsMatch(StringToCompare));
+			return new Regex(Pattern.ToLower(), RegexOptions.IgnoreCase).IsMatch(StringToCompare);
 		}
 
 		/// <summary>
@@ -1287,7 +1282,7 @@ namespace Destiny
 			{
 				// Channel operators (flag 2) are always safe. This exact match is case-sensitive,
 				// unlike the recent-name check above.
-				if ((Username == (string) Connection.BotVariables.Channel_Users[i]) && ((((long) Connection.BotVariables.Channel_Flags[i]) & 2) == 2))
+				if ((Username == (string) Connection.BotVariables.Channel_Users[i]) && ((((long) Connection.BotVariables.Channel_Flags[i]) & clsBotVariables.BNET_USER_FLAGS.BNET_USER_FLAG_OPERATOR) == clsBotVariables.BNET_USER_FLAGS.BNET_USER_FLAG_OPERATOR))
 				{
 					return true;
 				}
@@ -1479,31 +1474,31 @@ namespace Destiny
 					switch (i)
 					{
 						case 0:
-							P1 = System.Convert.ToInt32(-j);
+							P1 = -j;
 							break;
 						case 1:
-							P2 = System.Convert.ToInt32(-j);
+							P2 = -j;
 							break;
 						case 2:
-							P3 = System.Convert.ToInt32(-j);
+							P3 = -j;
 							break;
 						case 3:
-							P4 = System.Convert.ToInt32(-j);
+							P4 = -j;
 							break;
 						case 4:
-							P5 = System.Convert.ToInt32(-j);
+							P5 = -j;
 							break;
 						case 5:
-							P6 = System.Convert.ToInt32(-j);
+							P6 = -j;
 							break;
 						case 6:
-							P7 = System.Convert.ToInt32(-j);
+							P7 = -j;
 							break;
 						case 7:
-							P8 = System.Convert.ToInt32(-j);
+							P8 = -j;
 							break;
 						case 8:
-							P9 = System.Convert.ToInt32(-j);
+							P9 = -j;
 							break;
 					}
 				}
@@ -1582,8 +1577,8 @@ namespace Destiny
 		/// </summary>
 		public bool IsNumeric(string strToCheck)
 		{
-			Regex objAlphaPattern = new Regex("[^0-9]");
-			return (!objAlphaPattern.IsMatch(strToCheck));
+			Regex objNumericPattern = new Regex("[^0-9]");
+			return (!objNumericPattern.IsMatch(strToCheck));
 		}
 
 		/// <summary>
@@ -2104,8 +2099,7 @@ namespace Destiny
 			{
 				R2 = R2 + ((char)(Convert.ToInt32(Final.Substring(i, 1)) + 10)).ToString();
 			}
-			string[] Return2 = new[] {Positions, R2};
-			return Return2;
+			return new[] {Positions, R2};
 		}
 
 		private string Pad(string Number, int PadSize)
