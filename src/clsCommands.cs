@@ -108,7 +108,7 @@ namespace Destiny
 					
 					// The access level is read from the database without the extra lookup flag
 					// that ban and kick pass as true.
-					int Access = (int)Connection.frmmain.Database.Database(Username2, false);
+					int Access = Connection.frmmain.Database.Database(Username2, false);
 					
 					string AccessFormatted = Access.ToString();
 
