@@ -116,20 +116,20 @@ namespace Destiny
                     {
 						switch (AccessCondition) {
 							case "<":
-                                if (Convert.ToInt32(AccessFormatted) >= CompareValue) {
+                                if (Access >= CompareValue) {
 									Found.RemoveAt(0);
 									continue;
 								}
 								break;
 							case ">":
-                                if (Convert.ToInt32(AccessFormatted) <= CompareValue) {
+                                if (Access <= CompareValue) {
 									Found.RemoveAt(0);
 									continue;
 								}
 								break;
 							case "=":
 							default:
-                                if (Convert.ToInt32(AccessFormatted) != CompareValue) {
+                                if (Access != CompareValue) {
 									Found.RemoveAt(0);
 									continue;
 								}
