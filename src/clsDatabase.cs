@@ -44,11 +44,11 @@ namespace Destiny
             while (!Reader.EndOfStream)
             {
                 string inLine = Reader.ReadLine();
-                string[] temp = inLine.Split(' ');
+                string[] Fields = inLine.Split(' ');
 
                 // Reading stops at the first line with fewer than two space-separated fields.
                 // Lines after it are not loaded.
-                if (temp.GetUpperBound(0) < 1)
+                if (Fields.GetUpperBound(0) < 1)
                 {
                     Reader.Close();
                     return;
@@ -56,7 +56,7 @@ namespace Destiny
 
                 // A line whose access is not a number is skipped; the lines after it still load.
                 int Access;
-                if (!int.TryParse(temp[1], out Access))
+                if (!int.TryParse(Fields[1], out Access))
                     continue;
 
                 // Access read from the file is capped at 100. Values set through Update are not
@@ -64,7 +64,7 @@ namespace Destiny
                 if (Access > 100)
                     Access = 100;
 
-                DB_Users.Add(temp[0]);
+                DB_Users.Add(Fields[0]);
                 DB_Access.Add(Access);
             }
             Reader.Close();
@@ -191,17 +191,17 @@ namespace Destiny
         /// </summary>
         public ArrayList DatabaseQuery(string Query)
         {
-            ArrayList temp = new ArrayList();
+            ArrayList Matches = new ArrayList();
 
             for (int i = 0; i < DB_Users.Count; i++)
             {
                 if (Like((DB_Users[i].ToString()).ToLower(), Query.ToLower()))
                 {
-                    temp.Add(DB_Users[i]);
+                    Matches.Add(DB_Users[i]);
                 }
             }
 
-            return temp;
+            return Matches;
         }
 
 		/// <summary>
