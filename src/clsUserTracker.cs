@@ -49,10 +49,10 @@ namespace Destiny
                 return;
             }
 
-            StreamReader viewer;
+            StreamReader sr;
             try
             {
-                viewer = File.OpenText(Filename);
+                sr = File.OpenText(Filename);
             }
             catch (Exception e)
             {
@@ -62,16 +62,16 @@ namespace Destiny
             // Each line is six space-separated fields: name, trusted flag, client, latency, time
             // seen, date seen. The date is the last field and the time is all between, so a time
             // holding a space (such as "10:15:00 PM") reads back whole.
-            while (viewer.EndOfStream == false)
+            while (sr.EndOfStream == false)
             {
-                string line = viewer.ReadLine();
+                string line = sr.ReadLine();
 
                 String[] Detail = line.Split(' ');
                 // A line with fewer than six fields stops loading; that line and every line after
                 // it are skipped.
                 if (Detail.GetUpperBound(0) < 5)
                 {
-                    viewer.Close();
+                    sr.Close();
                     return;
                 }
                 // A line whose flag or latency does not parse is skipped; the lines after it
@@ -88,16 +88,16 @@ namespace Destiny
                 DateSeen.Add(Detail[Detail.Length - 1]);
             }
 
-            viewer.Close();
+            sr.Close();
         }
 
         private void Save()
         {
-            StreamWriter sr;
+            StreamWriter sw;
             try
             {
                 // CreateText overwrites the whole file, so every save rewrites all records.
-                sr = File.CreateText(Filename);
+                sw = File.CreateText(Filename);
             }
             catch (Exception e)
             {
@@ -110,14 +110,14 @@ namespace Destiny
                 {
                     // Spaces inside any field but the time would split it on reload and shift the
                     // later fields.
-                    sr.WriteLine(Usernames[i] + " " + Safe[i].ToString() + " " + Client[i] + " " + Ping[i].ToString() + " " + TimeSeen[i] + " " + DateSeen[i]);
+                    sw.WriteLine(Usernames[i] + " " + Safe[i].ToString() + " " + Client[i] + " " + Ping[i].ToString() + " " + TimeSeen[i] + " " + DateSeen[i]);
                 }
             }
             catch (Exception e)
             {
             }
 
-            sr.Close();
+            sw.Close();
         }
 
 
