@@ -80,7 +80,7 @@ namespace Destiny {
 
             // Load the settings
             try { Load(); }
-            catch (Exception e) { }
+            catch (Exception) { }
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Destiny {
         private void Load() {
             StreamReader sr;
             try { sr = File.OpenText(Filename); }
-            catch (Exception e) { throw new Exception("Error opening settings file."); }
+            catch (Exception) { throw new Exception("Error opening settings file."); }
 
             // Lines without '=' never reach the switch, so the banner, blank lines and [section]
             // headers that Save writes are skipped. The reader is closed even when a value does
@@ -314,7 +314,7 @@ namespace Destiny {
             // File.CreateText truncates an existing file, so any key not written below is lost on
             // save.
             try { sw = File.CreateText(Filename); }
-            catch (Exception e) { throw new Exception("Error opening settings file."); }
+            catch (Exception) { throw new Exception("Error opening settings file."); }
 
             // Values are written as they are, so a value holding a line break is read back as two
             // lines. Booleans come out as "True" or "False", which Load reads back.

@@ -28,7 +28,7 @@ namespace Destiny
             {
                 Load();
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
         }
@@ -54,7 +54,7 @@ namespace Destiny
             {
                 sr = File.OpenText(Filename);
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return;
             }
@@ -99,7 +99,7 @@ namespace Destiny
                 // CreateText overwrites the whole file, so every save rewrites all records.
                 sw = File.CreateText(Filename);
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return;
             }
@@ -113,7 +113,7 @@ namespace Destiny
                     sw.WriteLine(Usernames[i] + " " + Safe[i].ToString() + " " + Client[i] + " " + Ping[i].ToString() + " " + TimeSeen[i] + " " + DateSeen[i]);
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
 
