@@ -110,31 +110,31 @@ namespace Destiny {
                     // later line wins.
                     switch (SettingKey) {
                         case "Username":
-                            Username = Convert.ToString(Line);
+                            Username = Line;
                             break;
                         case "Password":
-                            Password = Convert.ToString(Line);
+                            Password = Line;
                             break;
                         case "CDKey":
-                            CDKey = Convert.ToString(Line);
+                            CDKey = Line;
                             break;
                         case "Client":
-                            Client = Convert.ToString(Line);
+                            Client = Line;
                             break;
                         case "HomeChannel":
-                            HomeChannel = Convert.ToString(Line);
+                            HomeChannel = Line;
                             break;
                         case "BNETServer":
-                            BNETServer = Convert.ToString(Line);
+                            BNETServer = Line;
                             break;
                         case "BNLSServer":
-                            BNLSServer = Convert.ToString(Line);
+                            BNLSServer = Line;
                             break;
                         case "SOVServer":
-                            SOVServer = Convert.ToString(Line);
+                            SOVServer = Line;
                             break;
                         case "SOCKS4Proxy":
-                            SOCKS4Proxy = Convert.ToString(Line);
+                            SOCKS4Proxy = Line;
                             break;
                         // Convert.ToBoolean accepts "True" or "False" in any case. Any other text,
                         // including an empty value, throws FormatException and ends the load.
@@ -145,7 +145,7 @@ namespace Destiny {
                             WhisperResponses = Convert.ToBoolean(Line);
                             break;
                         case "Trigger":
-                            Trigger = Convert.ToString(Line);
+                            Trigger = Line;
                             break;
                         case "SpeakLeet":
                             SpeakLeet = Convert.ToBoolean(Line);
@@ -190,7 +190,7 @@ namespace Destiny {
                             TrayPopups = Convert.ToBoolean(Line);
                             break;
                         case "PingBan":
-                            PingBan = Convert.ToString(Line);
+                            PingBan = Line;
                             break;
                         case "PlugBan":
                             PlugBan = Convert.ToBoolean(Line);
@@ -202,13 +202,13 @@ namespace Destiny {
                             AutoConnect = Convert.ToBoolean(Line);
                             break;
                         case "SOVUsername":
-                            SOVUsername = Convert.ToString(Line);
+                            SOVUsername = Line;
                             break;
                         case "SOVPassword":
-                            SOVPassword = Convert.ToString(Line);
+                            SOVPassword = Line;
                             break;
                         case "SOVHomeChannel":
-                            SOVHomeChannel = Convert.ToString(Line);
+                            SOVHomeChannel = Line;
                             break;
                         case "DisplayMallet":
                             DisplayMallet = Convert.ToBoolean(Line);
@@ -217,10 +217,10 @@ namespace Destiny {
                             WebloginEnable = Convert.ToBoolean(Line);
                             break;
                         case "WebloginServer":
-                            WebloginServer = Convert.ToString(Line);
+                            WebloginServer = Line;
                             break;
                         case "WebloginTag":
-                            WebloginTag = Convert.ToString(Line);
+                            WebloginTag = Line;
                             break;
                         case "WebloginLoginOnJoin":
                             WebloginLoginOnJoin = Convert.ToBoolean(Line);
@@ -244,13 +244,13 @@ namespace Destiny {
                             IdleMinutes = Convert.ToInt32(Line);
                             break;
                         case "IdleMessage":
-                            IdleMessage = Convert.ToString(Line);
+                            IdleMessage = Line;
                             break;
                         case "GreetEnable":
                             GreetEnable = Convert.ToBoolean(Line);
                             break;
                         case "GreetMessage":
-                            GreetMessage = Convert.ToString(Line);
+                            GreetMessage = Line;
                             break;
                         case "QueueIncrease":
                             QueueIncrease = Convert.ToInt32(Line);
