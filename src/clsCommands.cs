@@ -108,7 +108,7 @@ namespace Destiny
 					
 					// The access level is read from the database without the extra lookup flag
 					// that ban and kick pass as true.
-					int Access = (int)Connection.frmmain.Database.Database(Username2, false);
+					int Access = Connection.frmmain.Database.Database(Username2, false);
 					
 					string AccessFormatted = Access.ToString();
 
@@ -116,20 +116,20 @@ namespace Destiny
                     {
 						switch (AccessCondition) {
 							case "<":
-                                if (Convert.ToInt32(AccessFormatted) >= CompareValue) {
+                                if (Access >= CompareValue) {
 									Found.RemoveAt(0);
 									continue;
 								}
 								break;
 							case ">":
-                                if (Convert.ToInt32(AccessFormatted) <= CompareValue) {
+                                if (Access <= CompareValue) {
 									Found.RemoveAt(0);
 									continue;
 								}
 								break;
 							case "=":
 							default:
-                                if (Convert.ToInt32(AccessFormatted) != CompareValue) {
+                                if (Access != CompareValue) {
 									Found.RemoveAt(0);
 									continue;
 								}
