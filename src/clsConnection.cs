@@ -94,7 +94,7 @@ namespace Destiny
         /// <summary>
         /// Starts at uint.MaxValue to mean nothing has been received yet.
         /// </summary>
-        public uint BNET_LastReceived = 4294967295;
+        public uint BNET_LastReceived = uint.MaxValue;
         
         public bool SelfPing = false;
         public string SelfPingUsername = "";
