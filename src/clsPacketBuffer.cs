@@ -20,15 +20,11 @@ namespace Destiny
 		{
 			byte highByte;
 			byte lowByte;
-			char lowChar;
-			string result;
 			
 			highByte = (byte) ((Value & 0xFF00) >> 8);
 			lowByte = (byte) (Value & 0xFF);
 			
-			lowChar = Convert.ToChar(lowByte);
-			result = lowChar.ToString() + Convert.ToChar(highByte).ToString();
-			return result;
+			return Convert.ToChar(lowByte).ToString() + Convert.ToChar(highByte).ToString();
 		}
 		
 		//DWORD
@@ -38,7 +34,6 @@ namespace Destiny
 			byte byte2;
 			byte byte1;
 			byte byte0;
-			char firstChar;
 
             // Only the low 32 bits are kept, least significant byte first: 0x01020304 becomes 04
             // 03 02 01.
@@ -47,8 +42,7 @@ namespace Destiny
 			byte1 = (byte) ((Value & 0xFF00) >> 8);
 			byte0 = (byte) (Value & 0xFF);
 
-			firstChar = Convert.ToChar(byte0);
-			return firstChar + Convert.ToChar(byte1).ToString() + Convert.ToChar(byte2).ToString() + Convert.ToChar(byte3).ToString();
+			return Convert.ToChar(byte0) + Convert.ToChar(byte1).ToString() + Convert.ToChar(byte2).ToString() + Convert.ToChar(byte3).ToString();
 		}
 	
 		public void InsertDWORD(long Data)
@@ -148,10 +142,7 @@ namespace Destiny
 		/// </summary>
 		public void SendPacketBNETRaw()
 		{
-			string Packet = "";
-			
-			Packet = Buffer;
-			byte[] OutBuffer = StringToByteArray(Packet);
+			byte[] OutBuffer = StringToByteArray(Buffer);
 			try {
                 Connection.sckBNET.Send(OutBuffer);
 			} catch (Exception) {}
