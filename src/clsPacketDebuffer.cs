@@ -14,16 +14,16 @@ namespace Destiny
 		{
 			//Remove the Packet Header info (ID, Packet ID & Total length)
 			buffer = Packet.Substring(4);
-            // buffer2 keeps the whole stripped body for the positional reads, while buffer is
+            // packetBody keeps the whole stripped body for the positional reads, while buffer is
             // consumed by the sequential Get calls.
-            buffer2 = Packet.Substring(4);
+            packetBody = Packet.Substring(4);
 		}
 
 		public void SetPacketBNLS(string Packet)
 		{
 			//Set door BNLS Packet, Remove the Packet Header info (Length & Packet ID)
 			buffer = Packet.Substring(3);
-            buffer2 = Packet.Substring(3);
+            packetBody = Packet.Substring(3);
 		}
 
 		public void SetPacketSOV(string Packet)
@@ -34,7 +34,7 @@ namespace Destiny
 				// A message shorter than four characters makes Substring throw. Both buffers then
 				// keep the previous message's contents.
 				buffer = Packet.Substring(4);
-				buffer2 = Packet.Substring(4);
+				packetBody = Packet.Substring(4);
 			}
 			catch (Exception) 
 			{/*Server Packet has no Header*/}
@@ -138,12 +138,12 @@ namespace Destiny
 		/// <returns>String Value</returns>
 		public string GetStringAt(int Position)
 		{
-			if (buffer2.Length == 0) return ""; // Does the Buffer contain that much data?
+			if (packetBody.Length == 0) return ""; // Does the Buffer contain that much data?
 			else
 			{
 				string value="";
 				try 
-				{value = buffer2.Substring(Position, buffer2.Substring(Position).IndexOf(Convert.ToChar(0).ToString()));}
+				{value = packetBody.Substring(Position, packetBody.Substring(Position).IndexOf(Convert.ToChar(0).ToString()));}
 				catch (Exception) 
 				{value = "";}
 				return value;
@@ -157,17 +157,17 @@ namespace Destiny
 		/// <returns>String Value</returns>
 		public string GetNTStringAt(int Position)
 		{
-			if (buffer2.Length == 0) return ""; // Does the Buffer contain that much data?
+			if (packetBody.Length == 0) return ""; // Does the Buffer contain that much data?
 			else
 			{
 				string value="";
 				try 
-				{value = buffer2.Substring(Position, buffer2.Substring(Position).IndexOf(Convert.ToChar(0).ToString()));}
+				{value = packetBody.Substring(Position, packetBody.Substring(Position).IndexOf(Convert.ToChar(0).ToString()));}
 				catch (Exception) 
 				{value = "";}
 				// Sets the sequential read position to just past the terminator, so later Get
-				// calls continue from there. buffer2 itself is left unchanged.
-				buffer = buffer2.Substring(Position + value.Length + 1);
+				// calls continue from there. packetBody itself is left unchanged.
+				buffer = packetBody.Substring(Position + value.Length + 1);
 				return value;
 			}
 		}
@@ -179,12 +179,12 @@ namespace Destiny
 		/// <returns>String Value</returns>
 		public string GetNonNTStringAt(int Position)
 		{
-			if (buffer2.Length == 0) return ""; // Does the Buffer contain that much data?
+			if (packetBody.Length == 0) return ""; // Does the Buffer contain that much data?
 			else
 			{
 				string value="";
 				try 
-				{value = buffer2.Substring(Position);}
+				{value = packetBody.Substring(Position);}
 				catch (Exception) 
 				{value = "";}
 				return value;
@@ -224,6 +224,6 @@ namespace Destiny
 		}
 
 		private string buffer = ""; // Holds the Packet Buffer.
-        private string buffer2 = ""; // Holds the Packet Buffer.
+        private string packetBody = ""; // Holds the whole Packet body for the positional reads.
     }
 }
