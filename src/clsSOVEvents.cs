@@ -33,23 +33,23 @@ namespace Destiny
             for (int i = 0; i < Connection.frmmain.lvSOVUsers.Items.Count; i++)
                 if (Connection.frmmain.lvSOVUsers.Items[i].Text == Username) { Connection.frmmain.lvSOVUsers.Items.RemoveAt(i); break; }
 
-            ListViewItem z = new ListViewItem();
-            z.Text = Username;
-            z.ForeColor = Color.WhiteSmoke;
-            z.ToolTipText = lvSOVUsersToolTip.Replace("$username", Username);
-            z.ToolTipText = z.ToolTipText.Replace("$product", Message);
-            z.ToolTipText = z.ToolTipText.Replace("$flags", Flags.ToString());
-            z.ToolTipText = z.ToolTipText.Replace("$ping", Ping.ToString());
+            ListViewItem item = new ListViewItem();
+            item.Text = Username;
+            item.ForeColor = Color.WhiteSmoke;
+            item.ToolTipText = lvSOVUsersToolTip.Replace("$username", Username);
+            item.ToolTipText = item.ToolTipText.Replace("$product", Message);
+            item.ToolTipText = item.ToolTipText.Replace("$flags", Flags.ToString());
+            item.ToolTipText = item.ToolTipText.Replace("$ping", Ping.ToString());
 
-            int i2 = Connection.Functions.GetSOVIconIndex(Username, Message, Flags, Ping);
+            int iconIndex = Connection.Functions.GetSOVIconIndex(Username, Message, Flags, Ping);
 
-            z.ImageIndex = i2;
+            item.ImageIndex = iconIndex;
             // Icon indexes up to 46 go to the top of the list and all others go to the bottom. So
             // users whose client or flags map to a low icon stay above the rest.
-            if (i2 <= 46)
-                Connection.frmmain.lvSOVUsers.Items.Insert(0, z);
+            if (iconIndex <= 46)
+                Connection.frmmain.lvSOVUsers.Items.Insert(0, item);
             else
-                Connection.frmmain.lvSOVUsers.Items.Add(z);
+                Connection.frmmain.lvSOVUsers.Items.Add(item);
 
             // The label shows the channel name and the current row count, for example "Lobby (3)".
             Connection.frmmain.lblSOVChannel.Text = Connection.BotVariables.SOVChannel + " (" + Connection.frmmain.lvSOVUsers.Items.Count + ")";
@@ -64,21 +64,21 @@ namespace Destiny
             for (int i = 0; i < Connection.frmmain.lvSOVUsers.Items.Count; i++)
                 if (Connection.frmmain.lvSOVUsers.Items[i].Text == Username) { Connection.frmmain.lvSOVUsers.Items.RemoveAt(i); break; }
 
-            ListViewItem z = new ListViewItem();
-            z.Text = Username;
-            z.ForeColor = Color.WhiteSmoke;
-            z.ToolTipText = lvSOVUsersToolTip.Replace("$username", Username);
-            z.ToolTipText = z.ToolTipText.Replace("$product", Message);
-            z.ToolTipText = z.ToolTipText.Replace("$flags", Flags.ToString());
-            z.ToolTipText = z.ToolTipText.Replace("$ping", Ping.ToString());
+            ListViewItem item = new ListViewItem();
+            item.Text = Username;
+            item.ForeColor = Color.WhiteSmoke;
+            item.ToolTipText = lvSOVUsersToolTip.Replace("$username", Username);
+            item.ToolTipText = item.ToolTipText.Replace("$product", Message);
+            item.ToolTipText = item.ToolTipText.Replace("$flags", Flags.ToString());
+            item.ToolTipText = item.ToolTipText.Replace("$ping", Ping.ToString());
 
-            int i2 = Connection.Functions.GetSOVIconIndex(Username, Message, Flags, Ping);
+            int iconIndex = Connection.Functions.GetSOVIconIndex(Username, Message, Flags, Ping);
 
-            z.ImageIndex = i2;
-            if (i2 <= 46)
-                Connection.frmmain.lvSOVUsers.Items.Insert(0, z);
+            item.ImageIndex = iconIndex;
+            if (iconIndex <= 46)
+                Connection.frmmain.lvSOVUsers.Items.Insert(0, item);
             else
-                Connection.frmmain.lvSOVUsers.Items.Add(z);
+                Connection.frmmain.lvSOVUsers.Items.Add(item);
 
             Connection.frmmain.lblSOVChannel.Text = Connection.BotVariables.SOVChannel + " (" + Connection.frmmain.lvSOVUsers.Items.Count + ")";
         }
@@ -138,29 +138,29 @@ namespace Destiny
         /// </summary>
         public void FlagsUpdate(string Username, long Flags, long Ping, string Message)
         {
-            ListViewItem z = new ListViewItem();
-            z.Text = Username;
-            z.ForeColor = Color.WhiteSmoke;
-            z.ToolTipText = lvSOVUsersToolTip.Replace("$username", Username);
-            z.ToolTipText = z.ToolTipText.Replace("$product", Message);
-            z.ToolTipText = z.ToolTipText.Replace("$flags", Flags.ToString());
-            z.ToolTipText = z.ToolTipText.Replace("$ping", Ping.ToString());
+            ListViewItem item = new ListViewItem();
+            item.Text = Username;
+            item.ForeColor = Color.WhiteSmoke;
+            item.ToolTipText = lvSOVUsersToolTip.Replace("$username", Username);
+            item.ToolTipText = item.ToolTipText.Replace("$product", Message);
+            item.ToolTipText = item.ToolTipText.Replace("$flags", Flags.ToString());
+            item.ToolTipText = item.ToolTipText.Replace("$ping", Ping.ToString());
 
-            int i2 = Connection.Functions.GetSOVIconIndex(Username, Message, Flags, Ping);
+            int iconIndex = Connection.Functions.GetSOVIconIndex(Username, Message, Flags, Ping);
 
-            z.ImageIndex = i2;
+            item.ImageIndex = iconIndex;
 
             for (int i = 0; i < Connection.frmmain.lvSOVUsers.Items.Count; i++)
                 if (Connection.frmmain.lvSOVUsers.Items[i].Text == Username)
                 {
-                    Connection.frmmain.lvSOVUsers.Items[i].ImageIndex = i2;
-                    Connection.frmmain.lvSOVUsers.Items[i].ToolTipText = z.ToolTipText;
+                    Connection.frmmain.lvSOVUsers.Items[i].ImageIndex = iconIndex;
+                    Connection.frmmain.lvSOVUsers.Items[i].ToolTipText = item.ToolTipText;
                     // Inserting at 0 moves the old row down to i + 1, so that index is removed to
                     // leave one row for the user. A higher icon index only changes the icon and
                     // tooltip and keeps the row where it is.
-                    if (i2 <= 46)
+                    if (iconIndex <= 46)
                     {
-                        Connection.frmmain.lvSOVUsers.Items.Insert(0, z);
+                        Connection.frmmain.lvSOVUsers.Items.Insert(0, item);
                         Connection.frmmain.lvSOVUsers.Items[i + 1].Remove();
                     }
                 }
