@@ -503,8 +503,7 @@ namespace Destiny {
             get
             {
                 // wParam 1 asks for the length in seconds rather than the position.
-                int Length=SendMessage(hWndWinAMP, WM_USER, 1, (int)UserMessages.GetTrackPosition);
-                return Length;
+                return SendMessage(hWndWinAMP, WM_USER, 1, (int)UserMessages.GetTrackPosition);
 
             }
         }
