@@ -523,7 +523,6 @@ namespace Destiny {
 
                 if (Outp.Length > 3)
                 {
-                    Outp = Ver.ToString("X");
                     sVer = Outp.Substring(0, 1) + ".";
                     sVer = sVer + Outp.Substring(1, 2) + ".";
                     sVer = sVer + Outp.Substring(2, Outp.Length - 2);
