@@ -821,11 +821,11 @@ namespace Destiny {
         private void StartWinAmp(string args, System.Diagnostics.ProcessWindowStyle WindowStyle)
         {
             System.Diagnostics.Process p = new System.Diagnostics.Process();
-            System.Diagnostics.ProcessStartInfo i = new System.Diagnostics.ProcessStartInfo();
-            i.FileName = WinAmpPath;
-            i.Arguments = args;
-            i.WindowStyle = WindowStyle;
-            p.StartInfo = i;
+            System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
+            startInfo.FileName = WinAmpPath;
+            startInfo.Arguments = args;
+            startInfo.WindowStyle = WindowStyle;
+            p.StartInfo = startInfo;
             p.Start();
             p.Dispose();
         }
