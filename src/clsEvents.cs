@@ -639,16 +639,16 @@ namespace Destiny
                     {
                         // Lowercases the whole line before splitting, so "/BAN" and "/ban" are
                         // treated the same.
-                        string[] Temp = ((string)Connection.Queue[i]).ToLower().Split(' ');
-                        switch (Temp[0])
+                        string[] Words = ((string)Connection.Queue[i]).ToLower().Split(' ');
+                        switch (Words[0])
                         {
                             case "/ban":
                             case "/kick":
-                                // A kick or ban line with no target makes Temp[1] throw, and the
+                                // A kick or ban line with no target makes Words[1] throw, and the
                                 // surrounding catch stops the cleanup.
                                 // Floodbans are queued under the suffixed name, database and IP
                                 // bans under the name as sent.
-                                if (Temp[1].ToLower() == Suffixed.ToLower() || Temp[1].ToLower() == Username.ToLower())
+                                if (Words[1].ToLower() == Suffixed.ToLower() || Words[1].ToLower() == Username.ToLower())
                                 {
                                     Connection.Queue.RemoveAt(i);
                                     Connection.Queue_TTL.RemoveAt(i);
