@@ -197,10 +197,10 @@ namespace Destiny
                 }
             }
 
-            int UserIndex = Connection.Functions.GetIconIndex(Username, Product, Flags, Ping, Message);
+            int IconIndex = Connection.Functions.GetIconIndex(Username, Product, Flags, Ping, Message);
 
-            NewUser.ImageIndex = UserIndex;
-            AddChannelUser(NewUser, Suffixed, Ping, Flags, UserIndex);
+            NewUser.ImageIndex = IconIndex;
+            AddChannelUser(NewUser, Suffixed, Ping, Flags, IconIndex);
 
             if (Connection.frmmain.Settings.Filtering == true)
             {
@@ -409,10 +409,10 @@ namespace Destiny
                 }
             }
 
-            int UserIndex = Connection.Functions.GetIconIndex(Username, Product, Flags, Ping, Message);
+            int IconIndex = Connection.Functions.GetIconIndex(Username, Product, Flags, Ping, Message);
 
-            NewUser.ImageIndex = UserIndex;
-            AddChannelUser(NewUser, Suffixed, Ping, Flags, UserIndex);
+            NewUser.ImageIndex = IconIndex;
+            AddChannelUser(NewUser, Suffixed, Ping, Flags, IconIndex);
 
             if (Connection.frmmain.Settings.Filtering == true)
             {
