@@ -478,18 +478,18 @@ namespace Destiny
             if (!Banned)
             {
                 //Check if the user is in the ban database + check if they're exiled
-                int Database = Connection.frmmain.Database.DatabaseMatch(Suffixed);
+                int Access = Connection.frmmain.Database.DatabaseMatch(Suffixed);
                 // DatabaseMatch reports ban kinds as negative codes: -1 autoban, -2 tagban, -3
                 // exile.
-                if (Database == -1)
+                if (Access == -1)
                 {
                     Connection.SendChat("/ban " + Username + " AUTOBAN");
                 }
-                if (Database == -3)
+                if (Access == -3)
                 {
                     Connection.SendChat("/ban " + Username + " EXILED");
                 }
-                if (Database == -2)
+                if (Access == -2)
                 {
                     Connection.SendChat("/ban " + Username + " TAGBAN");
                 }
