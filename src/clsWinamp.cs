@@ -586,12 +586,12 @@ namespace Destiny {
         public void Start(bool wait)
         {
             StartWinAmp("", System.Diagnostics.ProcessWindowStyle.Normal);
-            long intStartTime;
-            intStartTime = DateTime.Now.Ticks;
+            long startTicks;
+            startTicks = DateTime.Now.Ticks;
             if (wait == true) {
                 // Waits at most 100,000,000 ticks, which is 10 seconds at 100 ns per tick,
                 // checking every 100 ms. Each check also refreshes hWndWinAMP.
-                while (this.FindWindow() == false & (DateTime.Now.Ticks -intStartTime) < 100000000) {
+                while (this.FindWindow() == false & (DateTime.Now.Ticks -startTicks) < 100000000) {
                     
                     System.Threading.Thread.Sleep(100);
                 }
