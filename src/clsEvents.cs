@@ -197,10 +197,10 @@ namespace Destiny
                 }
             }
 
-            int UserIndex = Connection.Functions.GetIconIndex(Username, Product, Flags, Ping, Message);
+            int IconIndex = Connection.Functions.GetIconIndex(Username, Product, Flags, Ping, Message);
 
-            NewUser.ImageIndex = UserIndex;
-            AddChannelUser(NewUser, Suffixed, Ping, Flags, UserIndex);
+            NewUser.ImageIndex = IconIndex;
+            AddChannelUser(NewUser, Suffixed, Ping, Flags, IconIndex);
 
             if (Connection.frmmain.Settings.Filtering == true)
             {
@@ -409,10 +409,10 @@ namespace Destiny
                 }
             }
 
-            int UserIndex = Connection.Functions.GetIconIndex(Username, Product, Flags, Ping, Message);
+            int IconIndex = Connection.Functions.GetIconIndex(Username, Product, Flags, Ping, Message);
 
-            NewUser.ImageIndex = UserIndex;
-            AddChannelUser(NewUser, Suffixed, Ping, Flags, UserIndex);
+            NewUser.ImageIndex = IconIndex;
+            AddChannelUser(NewUser, Suffixed, Ping, Flags, IconIndex);
 
             if (Connection.frmmain.Settings.Filtering == true)
             {
@@ -478,18 +478,18 @@ namespace Destiny
             if (!Banned)
             {
                 //Check if the user is in the ban database + check if they're exiled
-                int Database = Connection.frmmain.Database.DatabaseMatch(Suffixed);
+                int Access = Connection.frmmain.Database.DatabaseMatch(Suffixed);
                 // DatabaseMatch reports ban kinds as negative codes: -1 autoban, -2 tagban, -3
                 // exile.
-                if (Database == -1)
+                if (Access == -1)
                 {
                     Connection.SendChat("/ban " + Username + " AUTOBAN");
                 }
-                if (Database == -3)
+                if (Access == -3)
                 {
                     Connection.SendChat("/ban " + Username + " EXILED");
                 }
-                if (Database == -2)
+                if (Access == -2)
                 {
                     Connection.SendChat("/ban " + Username + " TAGBAN");
                 }
@@ -639,16 +639,16 @@ namespace Destiny
                     {
                         // Lowercases the whole line before splitting, so "/BAN" and "/ban" are
                         // treated the same.
-                        string[] Temp = ((string)Connection.Queue[i]).ToLower().Split(' ');
-                        switch (Temp[0])
+                        string[] Words = ((string)Connection.Queue[i]).ToLower().Split(' ');
+                        switch (Words[0])
                         {
                             case "/ban":
                             case "/kick":
-                                // A kick or ban line with no target makes Temp[1] throw, and the
+                                // A kick or ban line with no target makes Words[1] throw, and the
                                 // surrounding catch stops the cleanup.
                                 // Floodbans are queued under the suffixed name, database and IP
                                 // bans under the name as sent.
-                                if (Temp[1].ToLower() == Suffixed.ToLower() || Temp[1].ToLower() == Username.ToLower())
+                                if (Words[1].ToLower() == Suffixed.ToLower() || Words[1].ToLower() == Username.ToLower())
                                 {
                                     Connection.Queue.RemoveAt(i);
                                     Connection.Queue_TTL.RemoveAt(i);

@@ -503,8 +503,7 @@ namespace Destiny {
             get
             {
                 // wParam 1 asks for the length in seconds rather than the position.
-                int Length=SendMessage(hWndWinAMP, WM_USER, 1, (int)UserMessages.GetTrackPosition);
-                return Length;
+                return SendMessage(hWndWinAMP, WM_USER, 1, (int)UserMessages.GetTrackPosition);
 
             }
         }
@@ -524,7 +523,6 @@ namespace Destiny {
 
                 if (Outp.Length > 3)
                 {
-                    Outp = Ver.ToString("X");
                     sVer = Outp.Substring(0, 1) + ".";
                     sVer = sVer + Outp.Substring(1, 2) + ".";
                     sVer = sVer + Outp.Substring(2, Outp.Length - 2);
@@ -588,12 +586,12 @@ namespace Destiny {
         public void Start(bool wait)
         {
             StartWinAmp("", System.Diagnostics.ProcessWindowStyle.Normal);
-            long intStartTime;
-            intStartTime = DateTime.Now.Ticks;
+            long startTicks;
+            startTicks = DateTime.Now.Ticks;
             if (wait == true) {
                 // Waits at most 100,000,000 ticks, which is 10 seconds at 100 ns per tick,
                 // checking every 100 ms. Each check also refreshes hWndWinAMP.
-                while (this.FindWindow() == false & (DateTime.Now.Ticks -intStartTime) < 100000000) {
+                while (this.FindWindow() == false & (DateTime.Now.Ticks -startTicks) < 100000000) {
                     
                     System.Threading.Thread.Sleep(100);
                 }
@@ -823,11 +821,11 @@ namespace Destiny {
         private void StartWinAmp(string args, System.Diagnostics.ProcessWindowStyle WindowStyle)
         {
             System.Diagnostics.Process p = new System.Diagnostics.Process();
-            System.Diagnostics.ProcessStartInfo i = new System.Diagnostics.ProcessStartInfo();
-            i.FileName = WinAmpPath;
-            i.Arguments = args;
-            i.WindowStyle = WindowStyle;
-            p.StartInfo = i;
+            System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
+            startInfo.FileName = WinAmpPath;
+            startInfo.Arguments = args;
+            startInfo.WindowStyle = WindowStyle;
+            p.StartInfo = startInfo;
             p.Start();
             p.Dispose();
         }
