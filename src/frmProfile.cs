@@ -50,15 +50,15 @@ namespace Destiny
 
 		private void btnSave_Click(object sender, EventArgs e)
 		{
-			bool Sex = !txtSex.ReadOnly;
+			bool WriteSex = !txtSex.ReadOnly;
 			clsPacketBuffer Buffer = new clsPacketBuffer(Connection);
 			Buffer.InsertDWORD(1);
-			Buffer.InsertDWORD(Sex ? 3 : 2);
+			Buffer.InsertDWORD(WriteSex ? 3 : 2);
 			Buffer.InsertNTString(Connection.vUsername);
-			if (Sex) Buffer.InsertNTString("profile\\sex");
+			if (WriteSex) Buffer.InsertNTString("profile\\sex");
 			Buffer.InsertNTString("profile\\location");
 			Buffer.InsertNTString("profile\\description");
-			if (Sex) Buffer.InsertNTString(txtSex.Text);
+			if (WriteSex) Buffer.InsertNTString(txtSex.Text);
 			Buffer.InsertNTString(txtLocation.Text);
 			Buffer.InsertNTString(txtDescription.Text);
 			Buffer.SendPacketBNET(0x27);
