@@ -145,10 +145,10 @@ namespace Destiny
 		private void cmdSave_Click(object sender, EventArgs e)
 		{
 			clsSettings Settings = frmmain.Settings;
-			bool ChatLogging = Settings.ChatLogging;
+			bool WasChatLogging = Settings.ChatLogging;
 			// Logging stops before HTMLChatLogging changes, so the stop line matches the open
 			// log file.
-			if ((ChatLogging) && (!chkChatLogging.Checked))
+			if ((WasChatLogging) && (!chkChatLogging.Checked))
 			{
 				frmmain.StopLogging();
 			}
@@ -199,7 +199,7 @@ namespace Destiny
 			Settings.SOVHomeChannel = txtSOVHomeChannel.Text;
 			Settings.Save();
 
-			if ((!ChatLogging) && (Settings.ChatLogging))
+			if ((!WasChatLogging) && (Settings.ChatLogging))
 			{
 				frmmain.StartLogging();
 			}
