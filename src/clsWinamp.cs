@@ -257,7 +257,7 @@ namespace Destiny {
             // Order matters: message 127 selects band EQIndex, then 128 writes EQValue into that
             // band.
             SendMessage(hWndWinAMP, WM_USER, EQIndex, (int)UserMessages.GetEQData);
-            SendMessage(hWndWinAMP, WM_USER, EQValue, 128);
+            SendMessage(hWndWinAMP, WM_USER, EQValue, (int)UserMessages.SetEQData);
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace Destiny {
                 // next 128 writes to it rather than to whichever band was selected last.
                 int CurrPreAmp = PreAmp;
 
-                SendMessage(hWndWinAMP, WM_USER, value, 128);
+                SendMessage(hWndWinAMP, WM_USER, value, (int)UserMessages.SetEQData);
 
             }
 
@@ -503,7 +503,7 @@ namespace Destiny {
             get
             {
                 // wParam 1 asks for the length in seconds rather than the position.
-                return SendMessage(hWndWinAMP, WM_USER, 1, (int)UserMessages.GetTrackPosition);
+                return SendMessage(hWndWinAMP, WM_USER, 1, (int)UserMessages.GetTrackLength);
 
             }
         }
